@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Placeholder component with no behaviour of its own.
+/// </summary>
+public class FishLineBarManager : MonoBehaviour {
+
+
+
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

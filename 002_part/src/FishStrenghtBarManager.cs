@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Placeholder component; its fields are not read by the shown code.
+/// </summary>
+public class FishStrenghtBarManager : MonoBehaviour {
+	public GameObject _AncorPoint;
+	bool _mbDeActivate;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+}
