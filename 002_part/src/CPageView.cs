@@ -356,3 +356,17 @@ public class CPageView : MonoBehaviour {
 		return rectToCheck.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
 	}
 }
+
+/// <summary>
+/// A mask object placed at _MaskRelativePosition when the pager starts.
+/// </summary>
+[System.Serializable]
+public class Maskdata
+{
+	public GameObject _MaskPrefab;
+	public Vector3 _MaskRelativePosition;
+}
+
+public enum eScrollType { ScorllVertical, ScorllHorizontal }
+
+public enum eScrollState { Scorll_Settled, Scorll_Selected }

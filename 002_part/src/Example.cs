@@ -23,7 +23,7 @@ public class Example : MonoBehaviour
 		LineRenderer lineRenderer = gameObject.AddComponent<LineRenderer>();
 		lineRenderer.material = new Material(Shader.Find("Particles/Additive"));
 		lineRenderer.SetColors(c1, c2);
-		// The line starts at zero width; ThrowRope.ChangeWidth is called from ThrowThread.Throw.
+		// The line starts at zero width; LineRope.ChangeWidth is called from ThrowThread.Throw.
 		lineRenderer.SetWidth(0, 0);
 		lineRenderer.SetVertexCount(lengthOfLineRenderer);
 		_target=GameObject.Find ("Object");

@@ -11,6 +11,7 @@ public class Fish : MonoBehaviour
     public GameObject _fishReferences;
     public Level[] _level;
     public int g;
+    public enum eFishtype { mFish1, mFish2, mFish3, mFish4, mFish5, mFish6 }
 
     private void start()
     {

@@ -208,6 +208,7 @@ public class GameManager : MonoBehaviour {
     public Fish _fishscriptvar;
     public  enum eMoveState{
     moveHoriz=0,
+    none=0,
 	moveVertical=1,
     };
     public eMoveState _currentState;
@@ -579,7 +580,7 @@ public class GameManager : MonoBehaviour {
 
 		// Aquatic animals go to the fish result screen. Every other object type goes to the
 		// collection screen with its own display prefab.
-		if(_fishscriptvar._fishReferences.GetComponent<FishHandler>()._eCurrentObjectType==FishHandler._eObjectTypes.AquateAnimal)
+		if(_fishscriptvar._fishReferences.GetComponent<FishHandler>()._eCurrentObjectType==FishHandler._eObjectType.Fish)
 		{
 			_screenmanagervar.LoadScreen("GameOverScreen");
 			ShowCatchingFish(_TempObjectCatagory);

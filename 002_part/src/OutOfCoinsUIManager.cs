@@ -34,9 +34,9 @@ public class OutOfCoinsUIManager : GUIItemsManager
 			
 			Debug.Log("GetCoinsButton");
 			SoundControll._instances.PlaySfx(SoundControll.eSfxClipType.generalButton);
-			// Requires an active object named "OutofCoinsScreen_Mac"; Find does not see inactive
+			// Requires an active object named "OutofCoinsScreen"; Find does not see inactive
 			// objects.
-			GameObject.Find("OutofCoinsScreen_Mac").gameObject.SetActive(false);
+			GameObject.Find("OutofCoinsScreen").gameObject.SetActive(false);
 			mGameManager._screenManager.LoadScreen("CoinStoreScreen_Mac");
 		}
 		else if(item.name == "FreeCashButton")

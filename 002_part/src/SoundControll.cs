@@ -8,6 +8,7 @@ public class SoundControll : MonoBehaviour {
 	public AudioSource _bgAudioSource;
 	public AudioSource _currentSoundAudioSource;
 	public static SoundControll _instances;
+	public static class eSfxClipType { public const int generalButton = 0; }
 	
 	int mvolumeValue;
 	int mcurrentBgSoundValue;
@@ -114,4 +115,13 @@ public class SoundControll : MonoBehaviour {
 		_wheelAudioSource.GetComponent<AudioSource>().Play();
 	
 	}
+}
+
+/// <summary>
+/// Indexes into SoundControll._SoundClip: 0 button click, 1 splash, 2 coin, 3 game over.
+/// </summary>
+public static class eSound_Name
+{
+	public const int Button_Click_Sf = 0;
+	public const int Game_Over_01_Sf = 3;
 }

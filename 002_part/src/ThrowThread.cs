@@ -39,7 +39,7 @@ public class ThrowThread : MonoBehaviour {
 	}
 
 	public void Throw(){
-		ThrowRope._instances.ChangeWidth ();
+		LineRope._instances.ChangeWidth ();
 		_check = true;
 	}
 }

@@ -440,3 +440,5 @@ public class ToolBoxGuiItemManager : GUIItemsManager
         EventManager.ResumeTrigger();
     }
 }
+
+public enum _eSelectedToolBox { Bait, Rod, Reel }

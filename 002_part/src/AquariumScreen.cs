@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The aquarium screen ("AquariumUIScreen"): Back and the back key return to the main menu.
+/// </summary>
+public class AquariumScreen : GUIItemsManager
+{
+	void Start()
+	{
+		Init();
+	}
+
+	public override void OnSelectedEvent(GUIItem item)
+	{
+		if (item.name == "Back")
+			OnBackButton();
+	}
+
+	public override void OnBackButton()
+	{
+		SoundControll._instances.PlaySfx(0);
+		_screenManager.LoadScreen("MainMenuScreen");
+	}
+}
