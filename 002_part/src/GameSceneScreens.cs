@@ -101,7 +101,8 @@ public static partial class GameScene
 		// The round's screen; the reel sub screen shows beside it.
 		GamePlayScreenGuiItemManager play = NewScreen<GamePlayScreenGuiItemManager>("GamePlayScreen", screens);
 		buttons = Buttons(play, "Home,HangerControler,ToolBox,Quest,Pause", 0.08f, 0.92f, 0.24f, 0.92f, 0.4f, 0.92f, 0.56f, 0.92f, 0.92f, 0.92f);
-		play._Buttons = new GameObject[] { buttons[2].gameObject, buttons[3].gameObject };
+		// Hidden while a cast is out: the way out of a fight is the pause screen's.
+		play._Buttons = new GameObject[] { buttons[0].gameObject, buttons[1].gameObject, buttons[2].gameObject, buttons[3].gameObject };
 		play._pausebu = buttons[4].transform;
 		play._disablebutton = Blank("PauseDisabled");
 		buttons[4]._texDisabledState = play._disablebutton;
@@ -281,7 +282,8 @@ public static partial class GameScene
 	{
 		GameObject popup = Prefab(name);
 		popup.AddComponent<T>();
-		Label(popup, "Message", 0.5f, 0.6f, message);
+		// The message's entry keeps the popup up for a moment before it settles.
+		Label(popup, "Message", 0.5f, 0.6f, message).gameObject.AddComponent<MenuItemEntryAnim>()._Duration = 1.5f;
 		return popup;
 	}
 

@@ -9,7 +9,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 
-static class Player
+public static class Player
 {
 	static int Main(string[] args)
 	{
@@ -19,9 +19,7 @@ static class Player
 			else if (args[i] == "--prefs") PlayerPrefs.path = args[i + 1];
 			else { Console.Error.WriteLine("usage: Player [--seed N] [--prefs FILE]"); return 2; }
 		}
-		Engine.step = 0.02f;
-		GameScene.Build();
-		Run(1f);
+		Start();
 		PrintScreens();
 		string line;
 		while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
@@ -38,6 +36,14 @@ static class Player
 		return 0;
 	}
 
+	// Builds the scene and lets it run its first second (the tests start here too).
+	public static void Start()
+	{
+		Engine.step = 0.02f;
+		GameScene.Build();
+		Run(1f);
+	}
+
 	static List<string> sPassed = new List<string>(), sBefore = new List<string>();
 
 	// One frame, noting the screens that show, so those that come and go within a command are told.
@@ -52,7 +58,7 @@ static class Player
 		for (float end = Time.time + seconds - Engine.step / 2; Time.time < end && !Engine.HasQuit; ) Frame();
 	}
 
-	static void Do(string line)
+	public static void Do(string line)
 	{
 		sPassed.Clear();
 		sBefore = ScreenNames().ToList();
