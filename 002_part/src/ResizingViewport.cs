@@ -74,7 +74,7 @@ public class ResizingViewport : MonoBehaviour {
         {
             // Otherwise bars go top and bottom, with the height as the fraction of the screen and
             // the rect centred vertically.
-            if (tempRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight * (ratio / Screen.height))
+            if (tempRect.height != ResizingDefaultSizes.Instance.DefaultResolutionHeight * (ratio / Screen.height) || tempRect.width != 1)
             {
                 ratio = Screen.width / ResizingDefaultSizes.Instance.DefaultResolutionWidth;
                 tempRect.width = 1;

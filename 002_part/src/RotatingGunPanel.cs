@@ -79,7 +79,6 @@ public class RotatingGunPanel : MonoBehaviour {
 		
 		float temp = deltaposition.x - deltaposition.y ;
 		
-		// The new y angle is built from the current z angle, not from y.
-		transform.eulerAngles = new Vector3(0,transform.eulerAngles.z + temp,0);
+		transform.eulerAngles = new Vector3(0,transform.eulerAngles.y + temp,0);
 	}	
 }

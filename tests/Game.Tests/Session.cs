@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,10 @@ public abstract class Session
 	protected Session()
 	{
 		Engine.Reset();
+		// The game's static events outlive the objects of the last game: a new game starts with none.
+		foreach (FieldInfo f in typeof(EventManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			if (typeof(System.Delegate).IsAssignableFrom(f.FieldType))
+				f.SetValue(null, null);
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests.prefs");
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(12);

@@ -11,5 +11,6 @@ public class StartTests : Session
 		Assert.Equal(2, PlayerPrefs.GetInt("RodObjectState0"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ReelObjectState0"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+		Assert.Equal((1f, 0), (AudioListener.volume, PlayerPrefs.GetInt("VolumeValue")));
 	}
 }
