@@ -80,6 +80,9 @@ namespace UnityEngine
 		public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < mPositions.Length) mPositions[index] = position; }
 		public void SetWidth(float start, float end) { mStartWidth = start; mEndWidth = end; }
 		public void SetColors(Color start, Color end) { mStartColor = start; mEndColor = end; }
+		public int positionCount => mPositions.Length;
+		public Vector3 GetPosition(int index) => mPositions[index];
+		public float startWidth => mStartWidth;
 	}
 	public sealed class SpriteRenderer : Renderer
 	{
@@ -139,6 +142,9 @@ namespace UnityEngine
 		public void SetFloat(string name, float value) => mFloats[name] = value;
 		public void SetTextureOffset(string name, Vector2 value) => mOffsets[name] = value;
 		public void SetTextureScale(string name, Vector2 value) => mScales[name] = value;
+		public float GetFloat(string name) => mFloats.TryGetValue(name, out var v) ? v : 0;
+		public Vector2 GetTextureOffset(string name) => mOffsets.TryGetValue(name, out var v) ? v : new Vector2(0, 0);
+		public Vector2 GetTextureScale(string name) => mScales.TryGetValue(name, out var v) ? v : new Vector2(1, 1);
 		internal override Object Copy()
 		{
 			var m = (Material)base.Copy();

@@ -160,18 +160,18 @@ public class ComponentTests : IDisposable
 		Assert.Same(image._image[0], Mat(image).mainTexture);
 		Engine.Run(0.16f);   // 0.55 s: tile 5 of 8, second row
 		Assert.Equal(5, sheet.mainIndex);
-		Near(new Vector3(0.25f, 0, 0), Uv(sheet, "mOffsets"));
-		Near(new Vector3(0.25f, 0.5f, 0), Uv(sheet, "mScales"));
+		Near(new Vector3(0.25f, 0, 0), Mat(sheet).GetTextureOffset("_MainTex"));
+		Near(new Vector3(0.25f, 0.5f, 0), Mat(sheet).GetTextureScale("_MainTex"));
 		Engine.Run(0.4f);   // 0.95 s: tile 9 wraps to 1, first row
-		Near(new Vector3(0.25f, 0.5f, 0), Uv(sheet, "mOffsets"));
+		Near(new Vector3(0.25f, 0.5f, 0), Mat(sheet).GetTextureOffset("_MainTex"));
 		Engine.Run(2.05f);
 		float steps = (float)Math.Round(Time.time / Engine.step);
-		Near(new Vector3(steps * 0.01f % 1, steps * 0.005f % 1, 0), Uv(water, "mOffsets"), 0.01f);
-		Near(new Vector3(0.75f, 0.5f, 0), Uv(ground, "mOffsets"));
+		Near(new Vector3(steps * 0.01f % 1, steps * 0.005f % 1, 0), Mat(water).GetTextureOffset("_MainTex"), 0.01f);
+		Near(new Vector3(0.75f, 0.5f, 0), Mat(ground).GetTextureOffset("_MainTex"));
 
 		InputDriver.MouseMove(new Vector3(256, 100, 0));
 		Engine.Frame();
-		Near(0.25f, Get<Dictionary<string, float>>(Mat(bar), "mFloats")["_Cutoff"]);
+		Near(0.25f, Mat(bar).GetFloat("_Cutoff"));
 	}
 
 	[Fact]
@@ -710,7 +710,7 @@ public class ComponentTests : IDisposable
 		Near(end.transform.position, points[4]);
 		Near(-5, points[2].y, 0.01f);
 		rope.ChangeWidth();
-		Near(0.025f, Get<float>(rope.GetComponent<LineRenderer>(), "mStartWidth"));
+		Near(0.025f, rope.GetComponent<LineRenderer>().startWidth);
 
 		rope.CreateRope();
 		Assert.Equal(1, Count("Hook(Clone)"));
@@ -718,7 +718,7 @@ public class ComponentTests : IDisposable
 		Assert.Equal(2, Count("Hook(Clone)"));
 		Near(new Vector3(-1.84f, -4.301571f, 5.262505f), rope.target.transform.position);
 		Assert.Equal(3, Points(rope).Length);
-		Assert.Equal(0, Get<float>(rope.GetComponent<LineRenderer>(), "mStartWidth"));
+		Assert.Equal(0, rope.GetComponent<LineRenderer>().startWidth);
 
 		var second = rope.target;
 		var joint = Get<GameObject[]>(rope, "joints")[2];
@@ -739,9 +739,9 @@ public class ComponentTests : IDisposable
 		Assert.Same(hook, thread._sources);
 		var start = new Vector3(-1.84f, 5.0f, -0.7861195f);
 		Near(start, thread.transform.position);
-		Assert.Equal(1, Get<float>(rope.GetComponent<LineRenderer>(), "mStartWidth"));
+		Assert.Equal(1, rope.GetComponent<LineRenderer>().startWidth);
 		Engine.Run(0.1f);
-		Near(0.025f, Get<float>(rope.GetComponent<LineRenderer>(), "mStartWidth"));
+		Near(0.025f, rope.GetComponent<LineRenderer>().startWidth);
 		Vector3 p = thread.transform.position;
 		float left = Vector3.Distance(p, hook.transform.position);
 		Assert.True(left < Vector3.Distance(start, hook.transform.position));
@@ -767,7 +767,7 @@ public class ComponentTests : IDisposable
 		Near(new Vector3(1, 2, 3), points[0]);
 		Near(new Vector3(4, 5, 6), points[1]);
 		Near(new Vector3(4, 5, 6), points[2]);
-		Assert.Equal(0, Get<float>(line.GetComponent<LineRenderer>(), "mStartWidth"));
+		Assert.Equal(0, line.GetComponent<LineRenderer>().startWidth);
 		Assert.Equal(14, line.layer);
 		Engine.Run(0.12f);
 		Assert.Equal(0, line.layer);
@@ -789,7 +789,7 @@ public class ComponentTests : IDisposable
 		Assert.Equal(3, points.Length);
 		Near(new Vector3(0, 1, 0), points[0]);
 		Near(new Vector3(2, 2, 2), points[2]);
-		Near(0.025f, Get<float>(fishing.GetComponent<LineRenderer>(), "mStartWidth"));
+		Near(0.025f, fishing.GetComponent<LineRenderer>().startWidth);
 		check._firstTarget = true;
 		check.transform.position = new Vector3(0, 0, -5);
 		Engine.Frame();
@@ -866,7 +866,7 @@ public class ComponentTests : IDisposable
 	[Fact]
 	public void J20_EventManager_triggers_reach_their_subscribers_and_Home_clears_the_tracked_objects()
 	{
-		ClearEvents();
+		Session.ClearEvents();
 		try
 		{
 			var events = Add<EventManager>();
@@ -899,7 +899,7 @@ public class ComponentTests : IDisposable
 			events.SetScreensEnabled();
 			Assert.False(screens.mbInputDisabled);
 		}
-		finally { ClearEvents(); }
+		finally { Session.ClearEvents(); }
 	}
 
 	// ---------- helpers ----------
@@ -979,15 +979,9 @@ public class ComponentTests : IDisposable
 		return rope;
 	}
 
-	static void ClearEvents()
-	{
-		foreach (var name in new[] { "GameStart", "Home", "GameOver", "Resume", "Pause", "Des" })
-			typeof(EventManager).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-	}
-
 	static int Count(string name) => Engine.Objects.Count(o => o.name == name);
 
-	// What the stand-in keeps but Unity shows only on screen: line points, material values.
+	// A component's own state that it keeps to itself.
 	static T Get<T>(object o, string field)
 	{
 		for (var t = o.GetType(); t != null; t = t.BaseType)
@@ -998,9 +992,12 @@ public class ComponentTests : IDisposable
 		throw new MissingFieldException(o.GetType().Name, field);
 	}
 
-	static Vector3[] Points(Component c) => Get<Vector3[]>(c.GetComponent<LineRenderer>(), "mPositions");
+	static Vector3[] Points(Component c)
+	{
+		var line = c.GetComponent<LineRenderer>();
+		return Enumerable.Range(0, line.positionCount).Select(line.GetPosition).ToArray();
+	}
 	static Material Mat(Component c) => c.GetComponent<Renderer>().material;
-	static Vector3 Uv(Component c, string map) => Get<Dictionary<string, Vector2>>(Mat(c), map)["_MainTex"];
 
 	static void Near(float expected, float actual, float tolerance = 1e-3f) =>
 		Assert.True(Math.Abs(expected - actual) <= tolerance, "expected " + expected + ", got " + actual);

@@ -14,14 +14,19 @@ public abstract class Session
 	protected Session()
 	{
 		Engine.Reset();
-		// The game's static events outlive the objects of the last game: a new game starts with none.
-		foreach (FieldInfo f in typeof(EventManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-			if (typeof(System.Delegate).IsAssignableFrom(f.FieldType))
-				f.SetValue(null, null);
+		ClearEvents();
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests.prefs");
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(12);
 		Player.Start();
+	}
+
+	// The game's static events outlive the objects of the last game: a new game starts with none.
+	internal static void ClearEvents()
+	{
+		foreach (FieldInfo f in typeof(EventManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			if (typeof(System.Delegate).IsAssignableFrom(f.FieldType))
+				f.SetValue(null, null);
 	}
 
 	// Each line one player command: "tap GoFishing", "wait 2", "key escape", "reel 3"...
