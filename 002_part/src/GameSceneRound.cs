@@ -16,6 +16,7 @@ public static partial class GameScene
 	// Where the catch waits in the water, and the point it is reeled towards.
 	static readonly Vector3 mCatchPoint = new Vector3(-1.84f, -3.5f, 14f);
 	static readonly Vector3 mReelTowards = new Vector3(-1.84f, -3.5f, -0.79f);
+	static readonly Vector3 mShowPlace = new Vector3(0, 3000, 0);
 
 	// What lives where, in LevelGen.eEnivType order (Pond, Lake, Sea, Beach, River, DeepSea), after
 	// the spots' quests and collections. StoreData picks among the last five now and then, the
@@ -53,14 +54,14 @@ public static partial class GameScene
 			gm._ReelTextures[i] = Blank("Reel" + i);
 			gm._RodTextures[i] = Blank("Rod" + i);
 		}
-		// What the result screens show: the 25 fish and the 20 objects, in the order of
-		// ShowCatchingFish and ShowCatchingObsticles.
+		// What the result screens show, before their ShowFishCamera: the 25 fish and the 20 objects,
+		// in the order of ShowCatchingFish and ShowCatchingObsticles.
 		gm._ShowFishObject = new GameObject[25];
 		for (int i = 0; i < 25; i++)
-			gm._ShowFishObject[i] = Prefab((FishHandler._eObjectCatagory)(i < 13 ? i + 1 : i + 21) + "Display");
+			(gm._ShowFishObject[i] = Prefab((FishHandler._eObjectCatagory)(i < 13 ? i + 1 : i + 21) + "Display")).transform.position = mShowPlace;
 		gm._ShowObsticles = new GameObject[20];
 		for (int i = 0; i < 20; i++)
-			gm._ShowObsticles[i] = Prefab((FishHandler._eObjectCatagory)(i + 14) + "Display");
+			(gm._ShowObsticles[i] = Prefab((FishHandler._eObjectCatagory)(i + 14) + "Display")).transform.position = mShowPlace;
 
 		// The rod, its rolling reel (shown while a catch is on) and the camera the reel's angle is
 		// read through (placed as the main camera). Dragging round the reel turns it; the drag must
