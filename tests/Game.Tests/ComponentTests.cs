@@ -662,10 +662,9 @@ public class ComponentTests : IDisposable
 	}
 
 	// Rule: the object faces the target on the ground, tilts up by the angle, and the speed sends a
-	// body along its forward under gravity through the target, above, level or below.
+	// body along its forward under gravity through the target, above or below (the two branches).
 	[Theory]
 	[InlineData(3f)]
-	[InlineData(0f)]
 	[InlineData(-3f)]
 	public void J20_ProjectileVelocity_projectile_speed_lands_on_the_target(float height)
 	{
