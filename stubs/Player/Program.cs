@@ -238,27 +238,24 @@ public static class Player
 
 	// ---- What is on the screen.
 
+	// The screen managers of the scene, in creation order.
+	static IEnumerable<ScreenManager> Managers() =>
+		Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<ScreenManager>());
+
 	static string Screens()
 	{
 		List<string> parts = new List<string>();
-		foreach (GameObject go in Engine.Objects)
-			if (go.activeInHierarchy)
-				foreach (ScreenManager m in go.GetComponents<ScreenManager>())
-				{
-					GUIItemsManager cur = m.mcurGUIItemsManager;
-					string state = cur == null ? "" : cur.State != eGUI_ITEMS_MANAGER_STATE.Settled ? " (" + cur.State + ")" : m.mbInputDisabled ? " (input off)" : "";
-					parts.Add(go.name + ": " + (cur != null ? cur.gameObject.name + state : "-"));
-				}
+		foreach (ScreenManager m in Managers())
+		{
+			GUIItemsManager cur = m.mcurGUIItemsManager;
+			string state = cur == null ? "" : cur.State != eGUI_ITEMS_MANAGER_STATE.Settled ? " (" + cur.State + ")" : m.mbInputDisabled ? " (input off)" : "";
+			parts.Add(m.name + ": " + (cur != null ? cur.gameObject.name + state : "-"));
+		}
 		return string.Join(", ", parts);
 	}
 
-	static IEnumerable<string> ScreenNames()
-	{
-		foreach (GameObject go in Engine.Objects)
-			if (go.activeInHierarchy)
-				foreach (ScreenManager m in go.GetComponents<ScreenManager>())
-					if (m.mcurGUIItemsManager != null) yield return m.mcurGUIItemsManager.gameObject.name;
-	}
+	static IEnumerable<string> ScreenNames() =>
+		Managers().Where(m => m.mcurGUIItemsManager != null).Select(m => m.mcurGUIItemsManager.gameObject.name);
 
 	static void PrintScreens()
 	{
@@ -270,15 +267,13 @@ public static class Player
 	static void Look()
 	{
 		HashSet<GUIElement> shown = new HashSet<GUIElement>();
-		foreach (GameObject go in Engine.Objects)
-			if (go.activeInHierarchy)
-				foreach (ScreenManager m in go.GetComponents<ScreenManager>())
-				{
-					GUIItemsManager cur = m.mcurGUIItemsManager;
-					if (cur == null) continue;
-					Console.WriteLine("[" + go.name + "] " + cur.gameObject.name);
-					Elements(cur.gameObject.GetComponentsInChildren<GUIElement>(), shown);
-				}
+		foreach (ScreenManager m in Managers())
+		{
+			GUIItemsManager cur = m.mcurGUIItemsManager;
+			if (cur == null) continue;
+			Console.WriteLine("[" + m.name + "] " + cur.gameObject.name);
+			Elements(cur.gameObject.GetComponentsInChildren<GUIElement>(), shown);
+		}
 		List<GUIElement> rest = new List<GUIElement>();
 		foreach (GameObject go in Engine.Objects)
 			if (go.activeInHierarchy)
