@@ -64,38 +64,42 @@ public static partial class GameScene
 		Buttons(NewScreen<SettingScreenGuiItemManager>("SettingScreen", screens), "Back,soundon,soundoff,PushOn,PushOff",
 			0.1f, 0.9f, 0.3f, 0.65f, 0.5f, 0.65f, 0.3f, 0.5f, 0.5f, 0.5f);
 
-		// The map. Its spots in the order of their keys Envirement1-6 and costs; 3-6 have locks.
-		EnviromentSelectionGuiItemManager map = NewScreen<EnviromentSelectionGuiItemManager>("EnviromentSelectionScreen", screens);
-		GameObject mapScreen = map.gameObject;
-		string[] spots = { "Pond", "River", "DeepSea", "Lake", "Sea", "Beach" };
-		map._EnviromentGuitext = new GUIText[6];
-		map._EnvironmentLockImgs = new GUITexture[4];
-		for (int i = 0; i < 6; i++)
+		// The map, as the menu and the pause screen open it and as the coin store goes back to it.
+		// Its spots in the order of their keys Envirement1-6 and costs; 3-6 have locks.
+		foreach (string name in new string[] { "EnviromentSelectionScreen", "EnviromentSelectionScreen_Mac" })
 		{
-			float x = 0.15f + 0.2f * (i % 3), y = i < 3 ? 0.7f : 0.5f;
-			Button(mapScreen, spots[i] + "Enviroment", x, y);
-			map._EnviromentGuitext[i] = Label(mapScreen, spots[i] + "Price", x, y - 0.06f);
-			if (i >= 2)
+			EnviromentSelectionGuiItemManager map = NewScreen<EnviromentSelectionGuiItemManager>(name, screens);
+			GameObject mapScreen = map.gameObject;
+			string[] spots = { "Pond", "River", "DeepSea", "Lake", "Sea", "Beach" };
+			map._EnviromentGuitext = new GUIText[6];
+			map._EnvironmentLockImgs = new GUITexture[4];
+			for (int i = 0; i < 6; i++)
 			{
-				map._EnvironmentLockImgs[i - 2] = Image(mapScreen, spots[i] + "Lock", x + 0.05f, y + 0.03f, 24, 24);
+				float x = 0.15f + 0.2f * (i % 3), y = i < 3 ? 0.7f : 0.5f;
+				Button(mapScreen, spots[i] + "Enviroment", x, y);
+				map._EnviromentGuitext[i] = Label(mapScreen, spots[i] + "Price", x, y - 0.06f);
+				if (i >= 2)
+				{
+					map._EnvironmentLockImgs[i - 2] = Image(mapScreen, spots[i] + "Lock", x + 0.05f, y + 0.03f, 24, 24);
+				}
 			}
-		}
-		map._BackButton = Button(mapScreen, "Back", 0.1f, 0.9f);
-		map._BackNormalTexture = Blank("BackNormal");
-		map._BackPressedTexture = Blank("BackPressed");
-		map._CoinsText = Label(mapScreen, "Coins", 0.85f, 0.9f);
-		buttons = Buttons(map, "CoinsButtonNo,CoinsButtonYes,GetCoinsButton,Yes,Close",
-			0.3f, 0.2f, 0.5f, 0.2f, 0.7f, 0.2f, 0.35f, 0.32f, 0.55f, 0.32f);
-		map._coinsPurcahsePopUp = new GUITexture[3];
-		for (int i = 0; i < 3; i++)
-		{
-			map._coinsPurcahsePopUp[i] = buttons[i].GetComponent<GUITexture>();
-		}
-		map._PurchaseScreen = new GameObject[] { Label(mapScreen, "UnlockSpot", 0.45f, 0.4f, "Unlock this spot?").gameObject,
-			buttons[3].gameObject, buttons[4].gameObject };
-		foreach (GameObject item in map._PurchaseScreen)
-		{
-			item.SetActive(false);
+			map._BackButton = Button(mapScreen, "Back", 0.1f, 0.9f);
+			map._BackNormalTexture = Blank("BackNormal");
+			map._BackPressedTexture = Blank("BackPressed");
+			map._CoinsText = Label(mapScreen, "Coins", 0.85f, 0.9f);
+			buttons = Buttons(map, "CoinsButtonNo,CoinsButtonYes,GetCoinsButton,Yes,Close",
+				0.3f, 0.2f, 0.5f, 0.2f, 0.7f, 0.2f, 0.35f, 0.32f, 0.55f, 0.32f);
+			map._coinsPurcahsePopUp = new GUITexture[3];
+			for (int i = 0; i < 3; i++)
+			{
+				map._coinsPurcahsePopUp[i] = buttons[i].GetComponent<GUITexture>();
+			}
+			map._PurchaseScreen = new GameObject[] { Label(mapScreen, "UnlockSpot", 0.45f, 0.4f, "Unlock this spot?").gameObject,
+				buttons[3].gameObject, buttons[4].gameObject };
+			foreach (GameObject item in map._PurchaseScreen)
+			{
+				item.SetActive(false);
+			}
 		}
 
 		// The round's screen; the reel sub screen shows beside it.

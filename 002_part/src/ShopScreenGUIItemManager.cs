@@ -224,7 +224,7 @@ public class ShopScreenGUIItemManager : GUIItemsManager
     }
     void BackButtonConditions()
     {
-        _screenManager.LoadScreen("ToolBoxScreen");
+        BackButtonActionsForMac();
         Debug.Log("ShopGuiScreen");
     }
 }

@@ -131,10 +131,14 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J5_map_coin_popup_opens_the_coin_store()
+	public void J5_map_coin_popup_opens_the_coin_store_that_goes_back_to_the_map()
 	{
 		Do("tap GoFishing", "tap DeepSeaEnviroment", "tap GetCoinsButton");
 		Assert.Equal("CoinStoreScreen_Mac", Screen);
+		Do("tap BackButton");
+		Assert.Equal(("EnviromentSelectionScreen_Mac", "0", "250Coins"), (Screen, Text("Coins"), Text("DeepSeaPrice")));
+		Do("tap Back");
+		Assert.Equal("MainMenuScreen", Screen);
 	}
 
 	[Fact]
