@@ -66,11 +66,11 @@ public static partial class GameScene
 
 		// The map, as the menu and the pause screen open it and as the coin store goes back to it.
 		// Its spots in the order of their keys Envirement1-6 and costs; 3-6 have locks.
+		string[] spots = { "Pond", "River", "DeepSea", "Lake", "Sea", "Beach" };
 		foreach (string name in new string[] { "EnviromentSelectionScreen", "EnviromentSelectionScreen_Mac" })
 		{
 			EnviromentSelectionGuiItemManager map = NewScreen<EnviromentSelectionGuiItemManager>(name, screens);
 			GameObject mapScreen = map.gameObject;
-			string[] spots = { "Pond", "River", "DeepSea", "Lake", "Sea", "Beach" };
 			map._EnviromentGuitext = new GUIText[6];
 			map._EnvironmentLockImgs = new GUITexture[4];
 			for (int i = 0; i < 6; i++)
