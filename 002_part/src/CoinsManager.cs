@@ -33,14 +33,13 @@ public class CoinsManager : MonoBehaviour {
 			// One coin is added every mdelay seconds.
 			if(Time.time - mCurrentTime > mdelay)
 			{
-				// Coin objects are spawned only for the first pCount ticks, but the total keeps
-				// rising until the counter passes pCount + 1.
+				// Coins are spawned and added only for the first pCount ticks; the count ends when
+				// the counter passes pCount + 1.
 				if(mcounter < mcoinsLimit)
 				{
 					Instantiate(_coins);
-
+					mcurrentCoinsValue = mcurrentCoinsValue +1;
 				}
-				mcurrentCoinsValue = mcurrentCoinsValue +1;
 				_coinstext.text = mcurrentCoinsValue.ToString();
 				mcounter ++;
 				// Saved on every tick so coins already counted survive if the screen is left

@@ -135,7 +135,7 @@ public class RoundTests : Session
 		Do("key escape");                            // which the back key waits for too
 		Assert.Equal("GameOverScreen", Screen);
 		int total = PlayerPrefs.GetInt("TotalCoins");
-		Assert.True(total >= coins);
+		Assert.Equal(coins, total);
 		Assert.Equal(total.ToString(), Text("CoinsCount"));
 
 		Do("tap Keep");
