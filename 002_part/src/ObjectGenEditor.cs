@@ -94,9 +94,6 @@ public class ObjectGenEditor : MonoBehaviour {
 			_fishLineStrengthValue=0.0009f;
 	        _lineStrength=0.0065f;
 		}
-		// This runs after every branch, so the fish line strength always ends at 0.0002 whatever
-		// band was chosen.
-		_fishLineStrengthValue=0.0002f;
 		// The catch prefab is instantiated only after all values are set, and its reference is
 		// handed to the fish script.
 		_fishScript._fishReferences=(GameObject)Instantiate(_levelGen[pIlevel]._object[pIObjectNo]._object);

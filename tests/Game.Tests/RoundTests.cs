@@ -206,16 +206,17 @@ public class RoundTests : Session
 	// ---- The rules.
 
 	[Theory]
-	[InlineData(2.99f, 0.0015f), InlineData(3f, 0.002f), InlineData(9.99f, 0.002f), InlineData(10f, 0.0025f)]
-	[InlineData(13.99f, 0.0025f), InlineData(14f, 0.0035f), InlineData(19.99f, 0.0035f), InlineData(20f, 0.005f)]
-	[InlineData(29.99f, 0.005f), InlineData(30f, 0.006f), InlineData(34.99f, 0.006f), InlineData(35f, 0.0065f)]
-	public void A_catch_takes_its_line_strength_from_its_min_weight_band(float weight, float lineStrength)
+	[InlineData(2.99f, 0.0015f, 0.0002f), InlineData(3f, 0.002f, 0.0003f), InlineData(9.99f, 0.002f, 0.0003f), InlineData(10f, 0.0025f, 0.0005f)]
+	[InlineData(13.99f, 0.0025f, 0.0005f), InlineData(14f, 0.0035f, 0.0008f), InlineData(19.99f, 0.0035f, 0.0008f), InlineData(20f, 0.005f, 0.0008f)]
+	[InlineData(29.99f, 0.005f, 0.0008f), InlineData(30f, 0.006f, 0.0009f), InlineData(34.99f, 0.006f, 0.0009f), InlineData(35f, 0.0065f, 0.0009f)]
+	public void A_catch_takes_its_line_strength_from_its_min_weight_band(float weight, float lineStrength, float fishLineStrength)
 	{
 		ObjectGenEditor generator = ObjectGenEditor._instance;
 		generator._levelGen[0]._object[0]._objectMinWeightRange = new[] { weight, weight };
 		generator.CurrentData(0, 0);
 		Assert.Equal(weight, generator._objectMinWeight);
 		Assert.Equal(lineStrength, generator._lineStrength);
+		Assert.Equal(fishLineStrength, generator._fishLineStrengthValue);
 		Assert.Equal(weight / 10, generator._reelFreeValue);
 	}
 
