@@ -425,7 +425,8 @@ public class StrengthBar : MonoBehaviour {
 			// and once-per-second reel step don't jump on resume.
 			mPauseTime = Time.time - mPauseTime;
 			barstoptime += mPauseTime;
-			mfreeFishTime += mPauseTime;
+			if (mfreeFishTime != 0)
+				mfreeFishTime += mPauseTime;
 			_startTime += mPauseTime;
 			enabled=true;
 		}
@@ -457,7 +458,7 @@ public class StrengthBar : MonoBehaviour {
 
 	public void ChangeScale()//to change scale of bar.
 	{
-		_currentLineScale=_lineTarget.localScale.x;
+		mcurrentLineScale=_lineTarget.localScale.x;
 	}
 
 	public void SetInitialStrengthPos()//to set initial strength bar at its position.

@@ -351,6 +351,9 @@ public class RoundTests : Session
 		for (int i = 0; i < 300 && !Bars._lineBar.gameObject.activeSelf; i++)
 			Do("wait 0.02");
 		float escape = ObjectGenEditor._instance._fishEscapedTime;
+		EventManager.PauseTrigger();                    // a pause the frame the bars show does not count
+		Do("wait 1");
+		EventManager.ResumeTrigger();
 		for (int i = 0; i < 10; i++)
 			Do("down 100 100", "up");                   // ten let-goes: a second less
 		Do(FormattableString.Invariant($"wait {escape - 1.75f}"));
