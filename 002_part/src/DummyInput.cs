@@ -100,8 +100,8 @@ public class DummyInput : MonoBehaviour
 	
 	void Update ()
 	{
-		// Landing runs once: the reward popup is shown and then the component disables itself, so
-		// these calls are not repeated next frame.
+		// Landing runs once: the reward popup is shown and then the component leaves the pause
+		// events and disables itself, so these calls are not repeated, not even after a resume.
 		if (_check && monetimecheck)
 		{
 			this.transform.position = mParrent.position;
@@ -121,6 +121,7 @@ public class DummyInput : MonoBehaviour
 				GameManager.instance.GameOverShowPopUp(0);
 			}
 			GameManager.instance._strengthbar.Reset();
+			Destroy();
 			enabled = false;
 		}
 		if (Input.GetMouseButtonUp(0))
@@ -143,7 +144,7 @@ public class DummyInput : MonoBehaviour
 		}
 		if (_check)
 		{
-			if (mcurrentInputState != DummyInput.eInputState.eFreeState && Input.GetMouseButtonUp(0))
+			if (mcurrentInputState != DummyInput.eInputState.eClosedState && Input.GetMouseButtonUp(0))
 			{
 				if (GameManager.instance._strengthbar._currentFishLiveState != StrengthBar.eFishLiveState.diedState)
 				{

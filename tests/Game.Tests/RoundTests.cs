@@ -112,6 +112,8 @@ public class RoundTests : Session
 		Assert.True(hooked.position.z < z - 0.5f);
 		Do("wait 0.5");
 		Assert.True(Bars._lineTarget.localScale.x < tension - 0.03f);
+		Do("wait 2.5");
+		Assert.True(hooked.position.z > z + 0.5f, "let go, the fish takes line");
 
 		Do("reel 10");
 		Assert.Contains("LineSnappedPopUp", seen);
