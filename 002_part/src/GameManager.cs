@@ -1423,12 +1423,12 @@ public class GameManager : MonoBehaviour {
 	
 	void pausebutton()
 	{
-		if(pauseenable)
+		if(GameObject.Find("GamePlayScreen")!=null)
 		{
-			if(GameObject.Find("GamePlayScreen")!=null)
+			if(pauseenable)
 			{
-				// The pause button is hidden whenever the gameplay screen exists. This runs only
-				// when pauseenable is set.
+				// On the gameplay screen the pause button is hidden while pauseenable is set and
+				// shown otherwise.
 				GameObject.Find("GamePlayScreen").GetComponent<GamePlayScreenGuiItemManager>()._pausebu.gameObject.SetActive(false);
 			}
 			else
