@@ -224,7 +224,7 @@ public class FishHandler : MonoBehaviour
         mMyFishTransform.transform.gameObject.active = false;
         mMyFishTransform.position = mHookParent.position;
         mMyFishTransform.parent = mHookParent;
-        mMyFishTransform.transform.gameObject.active = false;
+        mMyFishTransform.transform.gameObject.active = true;
         GameManager.instance._bFishCatchState = true;
         bOnce = true;
     }
