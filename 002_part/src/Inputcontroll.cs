@@ -31,7 +31,7 @@ public class Inputcontroll : MonoBehaviour
 	/// </summary>
 	private int i1 = 13;
 	private Vector3 vel1;
-	private bool mtarget;
+	private bool mtarget = true;
 	private GameObject o1;
 	public Transform Projectile;
 	private Transform myTransform;
@@ -48,6 +48,11 @@ public class Inputcontroll : MonoBehaviour
 		EventManager.Pause += Pause;
 		EventManager.Resume += Resume;
 		myTransform = base.transform;
+	}
+	private void OnDestroy()
+	{
+		EventManager.Pause -= Pause;
+		EventManager.Resume -= Resume;
 	}
 	/// <summary>
 	/// Runs only while the hook is in flight, because the landing step makes the body kinematic,
@@ -349,6 +354,7 @@ public class Inputcontroll : MonoBehaviour
 	{
 		if (!mtarget)
 		{
+			GetComponent<Rigidbody>().isKinematic = false;
 			GetComponent<Rigidbody>().velocity = vel1;
 		}
 		base.enabled = true;
