@@ -147,12 +147,12 @@ public class ThreadHandler : MonoBehaviour {
 
 			}
 
-			// While the shortened length would still be above 1, the z scale is set to 0; at 1 or
+			// While the shortened length would still be above 1, the z scale takes it; at 1 or
 			// below, y shrinks instead, down to about 0.05, and only while the object is moving
 			// up.
 			if(fScaleZValue > 1.0f)
 			{
-				mThreadTransform.localScale = new Vector3(transform.localScale.x,transform.localScale.y,0);
+				mThreadTransform.localScale = new Vector3(transform.localScale.x,transform.localScale.y,fScaleZValue);
 			}
 			else
 			{
