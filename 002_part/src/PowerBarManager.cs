@@ -37,7 +37,7 @@ public class PowerBarManager : MonoBehaviour {
         }
         if (_FillOnStart) {
             _ProgressValue = Random.Range(0.8f, 1);
-            StartCoroutine(SmoothProgress());
+            StartCoroutine("SmoothProgress");
         }
 
         // Distance starts at the minimum before the first Update.
@@ -81,7 +81,7 @@ public class PowerBarManager : MonoBehaviour {
                 _ProgressValue = Percent <= 0 ? 0 : Percent;
             }
             StopCoroutine("SmoothProgress");
-            StartCoroutine(SmoothProgress());
+            StartCoroutine("SmoothProgress");
         } else {
             mfPercent = Percent;
         }
