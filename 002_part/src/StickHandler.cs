@@ -45,6 +45,10 @@ public class StickHandler : MonoBehaviour
 		ReelControllerVar.enabled=false;
 		EventManager.GameStart += new EventManager.GameEvent (GameStart);
 	}
+	void OnDestroy ()
+	{
+		EventManager.GameStart -= new EventManager.GameEvent (GameStart);
+	}
 	
 	// Update is called once per frame
 	void Update () 
@@ -94,7 +98,7 @@ public class StickHandler : MonoBehaviour
 
 		// Only on reaching the end angle does the state leave IsUp, the button turn translucent
 		// and the thread spawn.
-		if (mMyTransform.eulerAngles.x == mEndTargetAngle) 
+		if (lfCurrentAngle == mEndTargetAngle) 
 		{
 			GuiItemButtonManager.instance.ChangeButtonTexture (2);
 			_eCurrentPoleState = ePoleState.IsDownStatic;
