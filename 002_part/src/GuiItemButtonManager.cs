@@ -30,6 +30,13 @@ public class GuiItemButtonManager : MonoBehaviour
 
 	}
 
+	void OnDestroy ()
+	{
+		EventManager.Pause -= new EventManager.GameEvent (Pause);
+		EventManager.Resume -= new EventManager.GameEvent(Resume);
+		EventManager.Home -= new EventManager.GameEvent(Home);
+	}
+
 	
 	
 	void Update ()
