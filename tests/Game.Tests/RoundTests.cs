@@ -73,6 +73,12 @@ public class RoundTests : Session
 		Do(FormattableString.Invariant($"down {at.x * UnityEngine.Screen.width} {at.y * UnityEngine.Screen.height}"), "wait 0.3");
 		Assert.True(rod.eulerAngles.x < rest - 20);
 		Assert.NotNull(GameObject.Find("PowerBar(Clone)"));
+		PowerBarManager bar = GameObject.Find("PowerBar(Clone)").GetComponent<PowerBarManager>();
+		(bar._PowerBarSpeed, bar.thePower, bar._SmoothProgress, bar._ProgressValue, bar._ProgressBarSpeed) = (0, 78, true, 1, 1);
+		bar.UpdateProgress();
+		bar.UpdateProgress();                        // stops the first: the bar fills one step a frame
+		Do("wait 0.02");
+		Assert.Equal(0.48f, bar.GetComponent<Renderer>().material.GetFloat("_Cutoff"), 3);
 
 		Do("up");
 		Assert.Equal(rest, rod.eulerAngles.x, 1);
@@ -83,6 +89,8 @@ public class RoundTests : Session
 		Assert.NotNull(GameObject.Find("HookParentController(Clone)"));
 		Assert.True(HookFlies && hook.position.z > z + 1);
 		Assert.Equal("PauseDisabled", Shows("Pause"));
+		EventManager.PauseTrigger();                 // a pause in flight: the hook flies on after it
+		EventManager.ResumeTrigger();
 
 		for (int i = 0; i < 50 && HookFlies; i++)
 			Do("wait 0.1");
@@ -103,10 +111,12 @@ public class RoundTests : Session
 		Assert.False(Bars._lineBar.gameObject.activeSelf);
 		Do("wait 5");
 		Assert.True(Bars._lineBar.gameObject.activeSelf && Bars._fishBar.gameObject.activeSelf);
+		Assert.True(Catch.activeInHierarchy);
 
 		Transform hooked = Hooked();
-		float z = hooked.position.z;
+		float z = hooked.position.z, length = Gm._LineDistence;
 		Do("reel 1");
+		Assert.InRange(Gm._LineDistence, 1, length - 1);
 		float tension = Bars._lineTarget.localScale.x;
 		Assert.True(tension > 0.05f, "tension " + tension);
 		Assert.True(hooked.position.z < z - 0.5f);
