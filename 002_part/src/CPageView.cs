@@ -158,6 +158,7 @@ public class CPageView : MonoBehaviour {
 			{
 				mbMouseActive = true;
 				tvClickDisplacement = Vector3.zero;
+				tfDisplacementDiff = 0;
 				tvClickBasePosition = Input.mousePosition;
 				tvClickMovePosition = tvClickBasePosition;
 				

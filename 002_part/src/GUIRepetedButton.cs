@@ -138,6 +138,7 @@ public class GUIRepetedButton : GUIItem {
 				{
 					GetComponent<GUITexture>().texture = _texNormalState;									//---- unhilite if not hovering
 					mbButtonHover = false;
+					m_player.GetComponent<Rigidbody>().velocity = Vector3.zero;
 				}
 			}
 		}
@@ -202,6 +203,7 @@ public class GUIRepetedButton : GUIItem {
 				{
 					GetComponent<GUITexture>().texture = _texNormalState;
 					mbButtonHover = false;
+					m_player.GetComponent<Rigidbody>().velocity = Vector3.zero;
 				}
 			}
 	}
@@ -224,7 +226,7 @@ public class GUIRepetedButton : GUIItem {
 	
 	/// <summary>
 	/// The bound checks the player's world x, but the push goes along this button's
-	/// transform.right; past a bound, no velocity is written.
+	/// transform.right; past a bound, the velocity is cleared.
 	/// </summary>
 	void CallToAnotherFunction()
 	{
@@ -240,6 +242,8 @@ public class GUIRepetedButton : GUIItem {
 				m_player.GetComponent<Rigidbody>().velocity = transform.right * m_speedAccordingToKeyAndTouch;
 
 			}
+			else
+				m_player.GetComponent<Rigidbody>().velocity = Vector3.zero;
 
 		}
 		else if (_playerMovement == PlayerMovement.RIGHT)
@@ -251,6 +255,8 @@ public class GUIRepetedButton : GUIItem {
 				m_player.GetComponent<Rigidbody>().velocity = transform.right * m_speedAccordingToKeyAndTouch;
 
 			}
+			else
+				m_player.GetComponent<Rigidbody>().velocity = Vector3.zero;
 
 		}
 	}

@@ -24,13 +24,14 @@ public class PostEntryMove : PostEntryAnimation
     {
         mfCurrentResolution = 
             (float)Screen.width/(float)Screen.height;
+        _MoveDifference.y *= mfResMultiplier;
         // For a 9:16 screen the ratio is 0.5625, so the multiplier is 0.75/0.5625 = 1.333.
         mfResMultiplier = mfDefaultResolution/mfCurrentResolution;
         mfTime = 0.0f;
         miTime = 0;
         mfRate = 1.0f/_Duration;
         _StartPos = gameObject.transform.localPosition;
-        // Divides the stored field itself, so each further call scales the y offset again.
+        // Divides the stored field itself, whose previous division was undone above.
         _MoveDifference.y /= mfResMultiplier;
         _CurrentPosition = _StartPos;
         mAnimationActive = true;

@@ -20,6 +20,7 @@ public class ReelRotation : MonoBehaviour
         {
             Vector2 deltaSpeed = InputHandler.instance.deltaXAndDeltaY ();
             speed = new Vector3(deltaSpeed.x, deltaSpeed.y, 0.0f);
+            avgSpeed = Vector3.Lerp(avgSpeed, speed, Time.deltaTime * 5);
         }
         else
         {
@@ -53,6 +54,7 @@ public class ReelRotation : MonoBehaviour
     void OnMouseDown()
     {
         dragging = true;
+        avgSpeed = Vector3.zero;
     }
 	
 	

@@ -64,6 +64,7 @@ public class SpriteItemButton : GUIItem
 		
 	public void checkUserButtonInput()
 	{						
+		if(mbDisabled) return;
 		if (Input.GetMouseButtonDown(0))			
 		{	
 			CheckButtonDown(Input.mousePosition);

@@ -19,7 +19,7 @@ public class movehit : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0) && t1.HitTest(Input.mousePosition))
 		{
 			newMousePos = Input.mousePosition.x/Screen.width;
-			oldMousePos = Input.mousePosition.x/Screen.width - (newMousePos - oldMousePos);
+			oldMousePos = Input.mousePosition.x/Screen.width - t1.transform.position.x;
 		}
 		
 		if(Input.GetMouseButton(0))

@@ -405,6 +405,10 @@ public class ComponentTests : IDisposable
 		Engine.Frame();
 		Engine.Frame();
 		Near(new Vector3(3, 0, 0), player.velocity);
+		player.transform.position = new Vector3(31, 0, 0);
+		Engine.Frame();
+		Near(Vector3.zero, player.velocity);
+		player.transform.position = Vector3.zero;
 		InputDriver.MouseDown(on);
 		Engine.Frame();
 		Assert.Same(button._texSelectedState, go.GetComponent<GUITexture>().texture);
@@ -418,6 +422,7 @@ public class ComponentTests : IDisposable
 		InputDriver.MouseUp();
 		Engine.Run(0.1f);
 		Assert.Equal(1, picks);
+		Near(Vector3.zero, player.velocity);
 	}
 
 	[Fact]
@@ -429,6 +434,8 @@ public class ComponentTests : IDisposable
 		var button = go.AddComponent<SpriteItemButton>();
 		button._texNormalState = new Sprite();
 		button._texSelectedState = new Sprite();
+		button._texHoverState = new Sprite();
+		button._texDisabledState = new Sprite();
 		button._HighLightColor = true;
 		button._HighLiteColor = Color.red;
 		GameObject picked = null;
@@ -444,6 +451,16 @@ public class ComponentTests : IDisposable
 		Assert.Same(go, picked);
 		Assert.Same(button._texNormalState, sprite.sprite);
 		Assert.Equal(1, sprite.color.g);
+		picked = null;
+		InputDriver.MouseMove(Vector3.zero);
+		Engine.Frame();
+		button.setDisabled(true);
+		InputDriver.MouseDown(Centre);
+		Engine.Frame();
+		InputDriver.MouseUp();
+		Engine.Frame();
+		Assert.Null(picked);
+		Assert.Same(button._texDisabledState, sprite.sprite);
 	}
 
 	[Fact]
@@ -462,6 +479,9 @@ public class ComponentTests : IDisposable
 		InputDriver.MouseMove(Centre + new Vector3(1, 0, 0));
 		Engine.Frame();
 		Near(30, reel.transform.eulerAngles.z, 0.01f);
+		InputDriver.MouseUp();
+		Engine.Frame();
+		Near(30 + 30 * 0.1f * 0.96f, reel.transform.eulerAngles.z, 0.01f);
 	}
 
 	[Fact]
@@ -498,8 +518,8 @@ public class ComponentTests : IDisposable
 		var tex = Go("Slider", 0.5f, 0.5f, 0).AddComponent<GUITexture>();
 		tex.pixelInset = new Rect(-50, -25, 100, 50);
 		Add<movehit>().t1 = tex;
-		InputDriver.MouseDown(Centre);
-		InputDriver.MouseMove(new Vector3(768, 384, 0));
+		InputDriver.MouseDown(Centre + new Vector3(25, 0, 0));
+		InputDriver.MouseMove(new Vector3(768 + 25, 384, 0));
 		Engine.Run(0.04f);
 		Near(new Vector3(0.75f, 0.5f, 0), tex.transform.position);
 		InputDriver.MouseUp();

@@ -377,6 +377,8 @@ public class MenuTests : Session
 		Assert.Equal(0f, X("CollectionCam2(Clone)"), 1);
 		Do("down 600 400", "move 500 400", "move 400 400", "up", "wait 2");
 		Assert.Equal(5f, X("CollectionCam2(Clone)"), 1);
+		Do("down 600 400", "up", "wait 2");	// a tap after the flick: no page turn
+		Assert.Equal(5f, X("CollectionCam2(Clone)"), 1);
 		Do("down 600 400", "move 601 400", "up", "wait 2");	// a pixel: no page turn
 		Assert.Equal(5f, X("CollectionCam2(Clone)"), 1);
 		Do("down 400 400", "move 500 400", "move 600 400", "up", "wait 2");
