@@ -93,6 +93,9 @@ public class CheckButtonClickHandler : MonoBehaviour {
 					sPressedObjectName = null;
 					mbIsButtonPressed = false;
 				}
+			} else {
+				sPressedObjectName = null;
+				mbIsButtonPressed = false;
 			}
 		}
 		#endregion

@@ -194,11 +194,10 @@ public class CollectionManagerHandler : MonoBehaviour {
 						mcounter ++;	
 						_leftButton.gameObject.SetActive(true);
 						mactiveleftButton = true;
-						// The GUI right button stops at 24 but then sets the page to 22, so the
-						// page value does not match how far the camera moved.
+						// The GUI right button stops at page 24, where the camera reaches x 360.
 						if(mcounter >= 24)
 						{
-							mcounter = 22;
+							mcounter = 24;
 							mactiveRightButton = false;
 							_rightButton.gameObject.SetActive(false);
 						}

@@ -236,6 +236,10 @@ public class MenuTests : Session
 		Assert.Equal(30f, X("TrophyCamera(Clone)"));
 		Do("tap LeftButton");
 		Assert.Equal(15f, X("TrophyCamera(Clone)"));
+		while (Live("RightButton") != null) Do("tap RightButton");
+		Assert.Equal(360f, X("TrophyCamera(Clone)"));
+		while (Live("LeftButton") != null) Do("tap LeftButton");
+		Assert.Equal(0f, X("TrophyCamera(Clone)"));
 		Do("tap BackToHome");
 		Assert.Equal("MainMenuScreen", Screen);
 		Do("tap Trophies", "key escape");
@@ -261,6 +265,8 @@ public class MenuTests : Session
 		Assert.Equal(Enumerable.Range(1, 24).Select(n => n.ToString()), shown.Select(Text));
 		string[] pages = { "Pond", "Lake", "River", "Beach", "Sea", "DeepSea" };
 		string[] keys = { "PondCollection", "LakeCollection", "RiverCollection", "BeachdCollection", "SeaCollection", "DeepCollection" };
+		Do("down 512 184", "move 512 400", "up", "down 512 400", "move 512 184", "up");	// off PondCollect, then onto it: no collect
+		Assert.Equal(0, Pref("PondCollection"));
 		for (int page = 0; page < 6; page++)
 		{
 			Assert.Equal(5f * page, X("CollectionCam2(Clone)"), 1);
