@@ -101,6 +101,7 @@ public class SoundControll : MonoBehaviour {
 	public AudioSource _wheelAudioSource;
 	public void WheelAudioPlay()
 	{
+		_wheelAudioSource.volume=1;
 		_wheelAudioSource.GetComponent<AudioSource>().Play();
 	}
 
@@ -111,7 +112,7 @@ public class SoundControll : MonoBehaviour {
 
 	public void WheelAudioResume()
 	{
-		
+		_wheelAudioSource.volume=1;
 		_wheelAudioSource.GetComponent<AudioSource>().Play();
 	
 	}

@@ -162,6 +162,8 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 			break;
 
 			case _eSelectedToolBox.Rod:
+                _BaitButton.GetComponent<GUITexture>().texture = _BaitButtonNormalTexture;
+                _BaitButton._texNormalState = _BaitButtonNormalTexture;
                 _RodButton.GetComponent<GUITexture>().texture = _RodButtonSelectedTexture;              
                 _RodButton._texNormalState = _RodButtonSelectedTexture;
                 _ReelButton._texNormalState = _ReelButtonNormalTexture;
@@ -177,6 +179,8 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 			break;
 
 			case _eSelectedToolBox.Reel:
+                _BaitButton.GetComponent<GUITexture>().texture = _BaitButtonNormalTexture;
+                _BaitButton._texNormalState = _BaitButtonNormalTexture;
                 _RodButton.GetComponent<GUITexture>().texture = _RodButtonNormalTexture;
                 _RodButton._texNormalState = _RodButtonNormalTexture;
                 _ReelButton.GetComponent<GUITexture>().texture = _ReelButtonSelectedTexture;

@@ -22,9 +22,7 @@ public class UIBobing : MonoBehaviour {
 	}
 
 	void Update () {
-		// Height is the sine of a value only 0.005 from the start height, not an offset added to
-		// it, so the object moves to about sin(OriginalY).
-		transform.position = new Vector3(transform.position.x,Mathf.Sin(mcurrent),transform.position.z);
+		transform.position = new Vector3(transform.position.x,mcurrent,transform.position.z);
 		// Flips between the two extremes every mdelay seconds instead of moving smoothly.
 		if (Time.time - mtime > mdelay) {
 			if(mcurrent==mMaxY)

@@ -57,9 +57,9 @@ public class ComponentTests : IDisposable
 		var ui = Add<UIBobing>(0, 0.3f, 0);
 		ui.mdelay = 0.5f;
 		Engine.Frame();
-		Near(Mathf.Sin(0.3f + 0.005f), ui.transform.position.y, 1e-6f);
+		Near(0.3f + 0.005f, ui.transform.position.y, 1e-6f);
 		Engine.Run(0.6f);
-		Near(Mathf.Sin(0.3f - 0.005f), ui.transform.position.y, 1e-6f);
+		Near(0.3f - 0.005f, ui.transform.position.y, 1e-6f);
 	}
 
 	[Fact]
@@ -836,6 +836,8 @@ public class ComponentTests : IDisposable
 		InputDriver.MouseUp();
 		Engine.Run(0.04f);
 		Assert.Equal(0, sound._wheelAudioSource.volume);
+		sound.WheelAudioResume();
+		Assert.Equal(1, sound._wheelAudioSource.volume);
 		sound.AudioListnerPlay();
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(0, PlayerPrefs.GetInt("VolumeValue"));
