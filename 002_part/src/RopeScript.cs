@@ -120,7 +120,7 @@ public class RopeScript : MonoBehaviour {
 		}
 
 		// Joins the hook to the last joint, then parents it under the rod so it moves with the
-		// rope.
+		// rope, as its last child also on a rebuild: Destroy takes the child before it.
 		CharacterJoint _target = target.gameObject.AddComponent<CharacterJoint>();
 		_target.connectedBody = joints [joints.Length - 1].transform.GetComponent<Rigidbody> ();
 		_target.GetComponent<Rigidbody>().mass=0.1f;
@@ -136,6 +136,7 @@ public class RopeScript : MonoBehaviour {
 		_tempLimit.limit = swing1Limit;
 		_target.swing1Limit = _tempLimit;
 		target.parent = transform;
+		target.SetAsLastSibling ();
 		rope = true;
 	}
 
@@ -172,9 +173,9 @@ public class RopeScript : MonoBehaviour {
 		joints[n].transform.parent = transform;
 				joints[n].transform.gameObject.layer=15;
 		Rigidbody _rigidbody = joints [n].AddComponent<Rigidbody>();
+		_rigidbody.mass = ropeMass;
         
-		// The per-joint masses are set here from the two lists but overwritten by ropeMass further
-		// down.
+		// The per-joint masses from the two lists take the place of ropeMass.
 		if(n<=_firstObjectLengeth){
 		joints[n].GetComponent<Rigidbody>().mass=_startmassValue[startlength];
 		startlength++;
@@ -202,8 +203,7 @@ public class RopeScript : MonoBehaviour {
 
 		joints [n].transform.position = segmentPos[n];
 		_rigidbody.drag = ropeDrag;
-		_rigidbody.mass = ropeMass;
-		_collider.radius = 0.5f;
+		_collider.radius = ropeColRadius;
 			
 		// Joint 1 hangs from the rod's own Rigidbody; index 0 never gets a joint object and stays
 		// the rod end.
@@ -221,13 +221,16 @@ public class RopeScript : MonoBehaviour {
 
 	void DestroyRope () {
 		rope = false;
-		// The loop stops before the last entry, so the last joint is not destroyed here.
-		for (int i = 0; i < joints.Length - 1; i++) {
+		// The last joint's DummyInput leaves the pause events before it goes, as in Destroy.
+		_input [joints.Length - 1].Destroy ();
+		for (int i = 0; i < joints.Length; i++) {
 			Destroy (joints[i]);
 		}
+		Destroy (target.GetComponent<CharacterJoint> ());
 		segmentPos = new Vector3[0];
 		joints = new GameObject[0];
 		segments = 0;
+		startlength = lowlevellength = 0;
 	}
 	//change rope
 	public void change(){
@@ -240,7 +243,8 @@ public class RopeScript : MonoBehaviour {
 		rope = false;
 
 			// This loop runs exactly once, on the second-to-last child, which must carry a
-			// DummyInput.
+			// DummyInput; after DestroyRope there is no joint left and nothing to run it on.
+			if (joints.Length > 0)
 			for (int i = transform.childCount-2; i >transform.childCount-3 ; i--) {
 		
 				transform.GetChild(i).GetComponent<DummyInput>().Destroy();

@@ -62,5 +62,5 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 	public enum TouchPhase { Began = 0, Ended = 3 }
-	public enum KeyCode { Escape = 27, Space = 32, RightArrow = 275, LeftArrow = 276 }
+	public enum KeyCode { Escape = 27, Space = 32, D = 100, R = 114, RightArrow = 275, LeftArrow = 276 }
 }

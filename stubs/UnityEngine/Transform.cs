@@ -66,6 +66,7 @@ namespace UnityEngine
 		public Vector3 right { get => Quaternion.Rotate(rotation, Vector3.right); set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
 		public int childCount => mChildren.Count;
 		public Transform GetChild(int index) => mChildren[index];
+		public void SetAsLastSibling() { if (mParent != null && mParent.mChildren.Remove(this)) mParent.mChildren.Add(this); }
 		public void Translate(Vector3 translation) => position += Quaternion.Rotate(rotation, translation);
 		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 		public void Rotate(Vector3 eulers, Space relativeTo)

@@ -729,6 +729,35 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
+	public void RopeScript_d_takes_the_whole_rope_off_the_catch_r_builds_it_again_and_Destroy_removes_it_after_either()
+	{
+		Manager()._currentState = GameManager.eMoveState.moveVertical;   // the catch logic of the last joint waits
+		var hook = Go("Catch", 0, -6, 0);
+		(Inputcontroll.instances = Prefab("Object").AddComponent<Inputcontroll>())._target = hook;
+		var rope = Go("Rope", parent: Go("RopeParent")).AddComponent<RopeScript>();
+		rope.GetComponent<Rigidbody>().isKinematic = true;
+		rope._firstObjectLengeth = 1;   // three segments: Joint_1 settles, Joint_2 carries the catch
+		rope._disablerigid = new DisableRigidBody[3];
+		rope._input = new DummyInput[3];
+		rope._startmassValue = new[] { 1f };
+		rope._lowmassValue = new[] { 0.1f };
+		Engine.Frame();
+		InputDriver.PressKey(KeyCode.D);
+		Engine.Frame();
+		Assert.Equal(1, rope.transform.childCount);   // the catch alone
+		Assert.False(hook.GetComponent<CharacterJoint>());
+		InputDriver.PressKey(KeyCode.R);
+		Engine.Frame();
+		Assert.Same(Get<GameObject[]>(rope, "joints")[2].GetComponent<Rigidbody>(), hook.GetComponent<CharacterJoint>().connectedBody);
+		Assert.Same(hook.transform, rope.transform.GetChild(2));   // last, after Joint_1 and Joint_2
+		InputDriver.PressKey(KeyCode.D);
+		Engine.Frame();
+		rope.Destroy();
+		Engine.Frame();
+		Assert.False(hook);
+	}
+
+	[Fact]
 	public void J20_ThrowThread_widens_the_rope_and_runs_to_the_hook_until_changed()
 	{
 		var rope = Rope();
