@@ -112,8 +112,8 @@ public class LineRope : MonoBehaviour
 		lowTwistLimit.limit = swing1Limit;
 		characterJoint.swing1Limit = lowTwistLimit;
 		joints[n].transform.position = segmentPos[n];
-		rigidbody.drag = 0f;
-		rigidbody.mass = 1f;
+		rigidbody.drag = ropeDrag;
+		rigidbody.mass = ropeMass;
 		sphereCollider.radius = ropeColRadius;
 		// The first link attaches to this object's rigidbody, and every later link attaches to the
 		// one before it, so links must be added in increasing order.
