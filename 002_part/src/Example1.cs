@@ -70,6 +70,7 @@ public class Example1 : MonoBehaviour {
 	public	void	ResetchangeVertix()
 	{
 		LineRenderer lineRenderer = GetComponent<LineRenderer>();
+		Destroy(lineRenderer.sharedMaterial);
 		lineRenderer.material = new Material(Shader.Find("Particles/Additive"));
 		lineRenderer.SetColors(c1, c2);
 		lineRenderer.SetWidth(0.025F, 0.025F);

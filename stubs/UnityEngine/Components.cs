@@ -70,6 +70,7 @@ namespace UnityEngine
 		[NonSerialized] bool mOwn;
 		public bool enabled { get; set; } = true;
 		public Material material { get => Material.Own(ref mMaterial, ref mOwn); set { mMaterial = value; mOwn = true; } }
+		public Material sharedMaterial => mMaterial;
 	}
 	public sealed class LineRenderer : Renderer
 	{
