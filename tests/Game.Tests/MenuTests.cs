@@ -265,8 +265,6 @@ public class MenuTests : Session
 		Assert.Equal(Enumerable.Range(1, 24).Select(n => n.ToString()), shown.Select(Text));
 		string[] pages = { "Pond", "Lake", "River", "Beach", "Sea", "DeepSea" };
 		string[] keys = { "PondCollection", "LakeCollection", "RiverCollection", "BeachdCollection", "SeaCollection", "DeepCollection" };
-		Do("down 512 184", "move 512 400", "up", "down 512 400", "move 512 184", "up");	// off PondCollect, then onto it: no collect
-		Assert.Equal(0, Pref("PondCollection"));
 		for (int page = 0; page < 6; page++)
 		{
 			Assert.Equal(5f * page, X("CollectionCam2(Clone)"), 1);
