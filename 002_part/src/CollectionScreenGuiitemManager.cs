@@ -18,9 +18,9 @@ public class CollectionScreenGuiitemManager : GUIItemsManager {
 	{
 		// Created in Awake so they exist before any Start, and destroyed in
 		// OnExitAnimationCompleted.
-		mMovingCamObjectReference = Instantiate(_MovingCamObject) as GameObject;
-		_mCollectionObjectReference = Instantiate(_CollectionObject) as GameObject;
-		mCollectionObjectCamera = Instantiate(_secondCamera) as GameObject;
+		mMovingCamObjectReference = Instantiate(_MovingCamObject);
+		_mCollectionObjectReference = Instantiate(_CollectionObject);
+		mCollectionObjectCamera = Instantiate(_secondCamera);
 		
 	}
 	void Start () 

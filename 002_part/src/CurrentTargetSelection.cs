@@ -42,7 +42,7 @@ public class CurrentTargetSelection : MonoBehaviour {
             _colliderObject.position = _colliderPos[pICreaNo];
             _colliderObject.eulerAngles = _angle[pICreaNo];
 
-            pOobject = (GameObject)Instantiate(_targetObject[pICreaNo]);
+            pOobject = Instantiate(_targetObject[pICreaNo]);
             Inputcontroll.instances._target = pOobject;
             GameManager.instance._targetPoint = Inputcontroll.instances._target.transform;
             GameManager.instance._targetPoint.position = _creationPoint[pICreaNo];

@@ -304,7 +304,7 @@ public class GameManager : MonoBehaviour {
 		
 		// Each round gets a new instance of the reel sub screen. Any previous one is closed just
 		// above.
-		_SubscreenReference=Instantiate(_GuiReelSubScreen) as GameObject;
+		_SubscreenReference=Instantiate(_GuiReelSubScreen);
 		
 		// The fish or item shown on the previous result screen is removed when a new round starts.
 		DestroyDisplayObject();
@@ -413,7 +413,7 @@ public class GameManager : MonoBehaviour {
 	{
 		// Only one power bar can exist. Further calls while it is alive do nothing.
 		if(mPowerProgressBarRef==null)
-		mPowerProgressBarRef=Instantiate(_PowerBar) as GameObject;
+		mPowerProgressBarRef=Instantiate(_PowerBar);
 	}
 	
 	public void PowerBarDeActivation()
@@ -498,7 +498,7 @@ public class GameManager : MonoBehaviour {
 		// second fish.
 		if(mThreadReference==null)
 		{
-			mThreadReference=Instantiate(_ThreadObject) as GameObject;
+			mThreadReference=Instantiate(_ThreadObject);
 
 			 // Each spot spawns one fixed fish type: See uses mFish3, lake mFish2, Pond mFish1,
 			 // river mFish5, wooden mFish4 and deepsea mFish6.
@@ -563,7 +563,7 @@ public class GameManager : MonoBehaviour {
 		{
 			DestroySubScreen();
 		}
-		 _SubscreenReference=Instantiate(_GuiReelSubScreen) as GameObject;
+		 _SubscreenReference=Instantiate(_GuiReelSubScreen);
 	}
 	
 	void GameOverCondition()
@@ -594,7 +594,7 @@ public class GameManager : MonoBehaviour {
 	
 	public void GenerateFishStrenghtBar()
 	{
-		_FishStrenghtBarReferences=Instantiate(_FishStrenghtBar) as GameObject;
+		_FishStrenghtBarReferences=Instantiate(_FishStrenghtBar);
 		mStrenghtBarAncorPoint=_FishStrenghtBarReferences.transform.GetChild(0).gameObject;
 		
 		// The line length when the fight begins becomes the full-bar reference, so the strength
@@ -605,7 +605,7 @@ public class GameManager : MonoBehaviour {
 
     public void GenerateFishLineBar()
     {
-        _FishLineBarReferences = Instantiate(_FishLineBar) as GameObject;
+        _FishLineBarReferences = Instantiate(_FishLineBar);
         mLineBarAncorPoint = _FishLineBarReferences.transform.GetChild(0).gameObject;
 		
 		// The bar starts at a random width between 0 and 0.3 for show only. mfLineBarPower stays
@@ -714,80 +714,80 @@ public class GameManager : MonoBehaviour {
 		switch(pTempObjectCatagory)
         {
             case FishHandler._eObjectCatagory.BarBel:
-                _ReferenceObject = Instantiate(_ShowFishObject[0]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[0]);
                 break;
             case FishHandler._eObjectCatagory.Black_Crappie:
-                _ReferenceObject = Instantiate(_ShowFishObject[1]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[1]);
                 break;
             case FishHandler._eObjectCatagory.Bluegill:
-                _ReferenceObject = Instantiate(_ShowFishObject[2]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[2]);
                 break;
 
             case FishHandler._eObjectCatagory.Channel_Catfish:
-                _ReferenceObject = Instantiate(_ShowFishObject[3]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[3]);
                 break;
             case FishHandler._eObjectCatagory.Gudgeon:
-                _ReferenceObject = Instantiate(_ShowFishObject[5]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[5]);
                 break;
             case FishHandler._eObjectCatagory.Common_Carp:
-                _ReferenceObject = Instantiate(_ShowFishObject[4]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[4]);
                 break;
             case FishHandler._eObjectCatagory.Largemouth_Bass:
-                _ReferenceObject = Instantiate(_ShowFishObject[6]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[6]);
                 break;
             case FishHandler._eObjectCatagory.Perch:
-                _ReferenceObject = Instantiate(_ShowFishObject[7]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[7]);
                 break;
             case FishHandler._eObjectCatagory.Pikes:
-                _ReferenceObject = Instantiate(_ShowFishObject[8]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[8]);
                 break;
             case FishHandler._eObjectCatagory.Redbreast_SunFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[9]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[9]);
                 break;
             case FishHandler._eObjectCatagory.Roach:
-                _ReferenceObject = Instantiate(_ShowFishObject[10]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[10]);
                 break;
             case FishHandler._eObjectCatagory.Trout:
-                _ReferenceObject = Instantiate(_ShowFishObject[11]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[11]);
                 break;
             case FishHandler._eObjectCatagory.YellowFin_Tuna:
-                _ReferenceObject = Instantiate(_ShowFishObject[12]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[12]);
                 break;
             case FishHandler._eObjectCatagory.Anemone:
-                _ReferenceObject = Instantiate(_ShowFishObject[13]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[13]);
                 break;
             case FishHandler._eObjectCatagory.AngelFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[14]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[14]);
                 break;
             case FishHandler._eObjectCatagory.BlueMarlin:
-                _ReferenceObject = Instantiate(_ShowFishObject[15]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[15]);
                 break;
             case FishHandler._eObjectCatagory.BlueTang:
-                _ReferenceObject = Instantiate(_ShowFishObject[16]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[16]);
                 break;
             case FishHandler._eObjectCatagory.Grouper:
-                _ReferenceObject = Instantiate(_ShowFishObject[17]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[17]);
                 break;
             case FishHandler._eObjectCatagory.Mackerel:
-                _ReferenceObject = Instantiate(_ShowFishObject[18]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[18]);
                 break;
             case FishHandler._eObjectCatagory.MahiMahi:
-                _ReferenceObject = Instantiate(_ShowFishObject[19]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[19]);
                 break;
             case FishHandler._eObjectCatagory.PowderSorgeonFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[20]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[20]);
                 break;
             case FishHandler._eObjectCatagory.SchoolingBannerFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[21]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[21]);
                 break;
             case FishHandler._eObjectCatagory.TriggerFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[22]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[22]);
                 break;
             case FishHandler._eObjectCatagory.Wahoo:
-                _ReferenceObject = Instantiate(_ShowFishObject[23]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[23]);
                 break;
             case FishHandler._eObjectCatagory.YellowFish:
-                _ReferenceObject = Instantiate(_ShowFishObject[24]) as GameObject;
+                _ReferenceObject = Instantiate(_ShowFishObject[24]);
                 break;
         }
 	}
@@ -801,64 +801,64 @@ public class GameManager : MonoBehaviour {
 		switch(pTempObjectCatagory)
 		{
             case FishHandler._eObjectCatagory.AnchorObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[0]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[0]);
 					break;
             case FishHandler._eObjectCatagory.BootObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[1]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[1]);
 					break;
             case FishHandler._eObjectCatagory.CannonballObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[2]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[2]);
 					break;
             case FishHandler._eObjectCatagory.CannonObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[3]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[3]);
 					break;
             case FishHandler._eObjectCatagory.DiverObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[4]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[4]);
 					break;
             case FishHandler._eObjectCatagory.FingerRingObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[5]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[5]);
 					break;
             case FishHandler._eObjectCatagory.HelmetObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[6]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[6]);
 					break;
             case FishHandler._eObjectCatagory.JugObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[7]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[7]);
 					break;
             case FishHandler._eObjectCatagory.LifebeltObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[8]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[8]);
 					break;
             case FishHandler._eObjectCatagory.LogObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[9]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[9]);
 					break;
             case FishHandler._eObjectCatagory.NecklaceObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[10]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[10]);
 					break;
             case FishHandler._eObjectCatagory.PaintingObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[11]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[11]);
 					break;
             case FishHandler._eObjectCatagory.PirateHatObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[12]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[12]);
 					break;
             case FishHandler._eObjectCatagory.PistolObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[13]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[13]);
 					break;
 			case FishHandler._eObjectCatagory.ShipwheelObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[14]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[14]);
 					break;
             case FishHandler._eObjectCatagory.SodaBottleObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[15]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[15]);
 					break;
             case FishHandler._eObjectCatagory.SwordObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[16]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[16]);
 					break;
 			case FishHandler._eObjectCatagory.TreasureBoxObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[17]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[17]);
 					break;
 			case FishHandler._eObjectCatagory.TyreObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[18]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[18]);
 					break;
 			case FishHandler._eObjectCatagory.WineBottleObject:
-					_ReferenceObject=Instantiate(_ShowObsticles[19]) as GameObject;
+					_ReferenceObject=Instantiate(_ShowObsticles[19]);
 					break;
 					
 			

@@ -64,7 +64,7 @@ public class GameOverCollectionScreenGuiItemManager : GUIItemsManager
 	{
 		_ObjectName.text = GameManager.instance._StoreFishName.ToString ();
 
-		mShowCamReference = Instantiate(_ShowFishCamera) as GameObject;
+		mShowCamReference = Instantiate(_ShowFishCamera);
 	}
     
     public override void OnBackButton()

@@ -95,7 +95,7 @@ public class GameOverScreenGUiItemManager : GUIItemsManager
 	}
 	private void ShowCamGeneration()
 	{
-		mShowCamReference = Instantiate(_ShowFishCamera) as GameObject;
+		mShowCamReference = Instantiate(_ShowFishCamera);
 	}
 
 	public void ActiveButton()

@@ -96,7 +96,7 @@ public class ObjectGenEditor : MonoBehaviour {
 		}
 		// The catch prefab is instantiated only after all values are set, and its reference is
 		// handed to the fish script.
-		_fishScript._fishReferences=(GameObject)Instantiate(_levelGen[pIlevel]._object[pIObjectNo]._object);
+		_fishScript._fishReferences=Instantiate(_levelGen[pIlevel]._object[pIObjectNo]._object);
 	
 	}
 

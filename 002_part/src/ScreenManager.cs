@@ -42,7 +42,7 @@ public class ScreenManager : MonoBehaviour
 		{
 			if (prefab.name == msNextScreen)
 			{
-				GameObject screen = Instantiate(prefab) as GameObject;
+				GameObject screen = Instantiate(prefab);
 				screen.name = prefab.name;
 				screen.transform.parent = transform;
 				mcurGUIItemsManager = screen.GetComponent<GUIItemsManager>();

@@ -78,7 +78,7 @@ public class ThreadHandler : MonoBehaviour {
 		instance = this ;
 		mGameManagervar = GameManager.instance ;
 		
-		_HookClone = Instantiate(_Hook) as GameObject ;
+		_HookClone = Instantiate(_Hook);
 		
 		_eThreadCurrentState = _eThreadState.Throw;
 		

@@ -17,7 +17,7 @@ public class TrophyScreenGuiItemManager : GUIItemsManager {
 		for(int i=0;i<_TrophyObject.Length;i++)
 		{
 			GameObject _trophyClone;
-			_trophyClone = (GameObject)Instantiate(_TrophyObject[i]);
+			_trophyClone = Instantiate(_TrophyObject[i]);
 			_arrayOfGameObject.Add(_trophyClone);
 		}
 		
