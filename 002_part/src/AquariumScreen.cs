@@ -18,7 +18,7 @@ public class AquariumScreen : GUIItemsManager
 
 	public override void OnBackButton()
 	{
-		SoundControll._instances.PlaySfx(0);
+		SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 		_screenManager.LoadScreen("MainMenuScreen");
 	}
 }

@@ -146,7 +146,7 @@ public class CollectionScreenGuiitemManager : GUIItemsManager {
 			// Only the button named "BackToHome" is handled; other items are ignored.
 			if(item.name == "BackToHome")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_screenManager.LoadScreen("MainMenuScreen");
 			}
 		}
@@ -160,7 +160,7 @@ public class CollectionScreenGuiitemManager : GUIItemsManager {
 	
 	public override void OnBackButton ()
 	{
-		SoundControll._instances.PlaySfx(0);
+		SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 		_screenManager.LoadScreen("MainMenuScreen");
 	}
 }

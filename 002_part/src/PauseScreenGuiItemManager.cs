@@ -29,13 +29,13 @@ public class PauseScreenGuiItemManager : GUIItemsManager
 
         if (item.name == "Resume")
         {
-            SoundControll._instances.PlaySfx(0);
+            SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
             EventManager.ResumeTrigger();
         }
         if (item.name == "MainMenu")
         {
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_FullScreen_Ads, "2");
-            SoundControll._instances.PlaySfx(0);
+            SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
             if (RopeScript._instances != null)
             {
                 RopeScript._instances.Destroy();
@@ -50,7 +50,7 @@ public class PauseScreenGuiItemManager : GUIItemsManager
         if (item.name == "Map")
         {
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_FullScreen_Ads, "2");
-            SoundControll._instances.PlaySfx(0);
+            SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
             if (RopeScript._instances != null)
             {
                 RopeScript._instances.Destroy();
@@ -70,7 +70,7 @@ public class PauseScreenGuiItemManager : GUIItemsManager
     /// </summary>
     public override void OnBackButton()
     {
-        SoundControll._instances.PlaySfx(0);
+        SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
         EventManager.ResumeTrigger();
     }
 }

@@ -37,16 +37,16 @@ public class SettingScreenGuiItemManager : GUIItemsManager
 			}
 			if (item.name == "Back")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_screenManager.LoadScreen("MainMenuScreen");
 			}
 			if (item.name == "PushOn")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 			}
 			if (item.name == "PushOff")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 			}
 
 		}

@@ -94,7 +94,7 @@ public class ShopScreenGUIItemManager : GUIItemsManager
     {
         if (meState == eGUI_ITEMS_MANAGER_STATE.Settled && _screenManager != null)
         {
-            SoundControll._instances.PlaySfx(0);
+            SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
             if (item.name == "Shop1")
             {
                 StartLoadingScreen();

@@ -55,25 +55,25 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 		{
 			if (item.name == "BackButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				EventManager.ResumeTrigger();
 			}
 			else if (item.name == "CoinShopButton")
 			{
 				print ("CoinShopButton");
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_screenManager.LoadScreen("CoinStoreScreen");
 			}
 			else if (item.name == "BaitButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_eCurrentToolBox = _eSelectedToolBox.Bait;
 				OnButtonClickEvent(_eCurrentToolBox);
 				ToolBoxButtonActivation();
 			}
 			else if (item.name == "RodButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_eCurrentToolBox = _eSelectedToolBox.Rod;
 				OnButtonClickEvent(_eCurrentToolBox);
 				ToolBoxButtonActivation();
@@ -81,7 +81,7 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 			}
 			else if (item.name == "ReelButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_eCurrentToolBox = _eSelectedToolBox.Reel;
 				OnButtonClickEvent(_eCurrentToolBox);
 				ToolBoxButtonActivation();
@@ -89,38 +89,38 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 			}
 			else if (item.name == "Obj1ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(0);
 			}
 			else if (item.name == "Obj2ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(1);
 			}
 			else if (item.name == "Obj3ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(2);
 			}
 			else if (item.name == "Obj4ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(3);
 			}
 			else if (item.name == "Obj5ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(4);
 			}
 			else if (item.name == "Obj6ToolBoxButton")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				OnCoinButtonPressed(5);
 			}
 			else if (item.name == "AddCoins")//used to add coins 
 			{
                 print("add coins");
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				ScoreManager.Instance.AddCoins(5);
 			}
             if (item.name == "CoinsButtonYes")
@@ -440,7 +440,7 @@ public class ToolBoxGuiItemManager : GUIItemsManager
 	}
     public override void OnBackButton()
     {
-        SoundControll._instances.PlaySfx(0);
+        SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
         EventManager.ResumeTrigger();
     }
 }

@@ -34,7 +34,7 @@ public class TrophyScreenGuiItemManager : GUIItemsManager {
 		// ignored.
 		if (_screenManager != null) { //--notify all listeners------
 			if (item.name == "BackToHome") {
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_screenManager.LoadScreen ("MainMenuScreen");
 			}
 		}
@@ -56,7 +56,7 @@ public class TrophyScreenGuiItemManager : GUIItemsManager {
 	/// </summary>
 	public override void OnBackButton ()
 	{
-		SoundControll._instances.PlaySfx(0);
+		SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 		_screenManager.LoadScreen ("MainMenuScreen");
 	}
 }

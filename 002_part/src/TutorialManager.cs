@@ -23,14 +23,14 @@ public class TutorialManager : GUIItemsManager
 		{
 			if (item.name == "Back")
 			{
-				SoundControll._instances.PlaySfx(0);
+				SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
 				_screenManager.LoadScreen("MainMenuScreen");
 			}
 		}
 	}
     public override void OnBackButton()
     {
-        SoundControll._instances.PlaySfx(0);
+        SoundControll._instances.PlaySfx(eSound_Name.Button_Click_Sf);
         _screenManager.LoadScreen("MainMenuScreen");
     }
 }
