@@ -62,7 +62,7 @@ public class GameManager : MonoBehaviour {
 		Resume=3
 	};
 	
-	public GameManager._GameState _CurrentameState;
+	public _GameState _CurrentameState;
 	public float _LineDistence;
 	public float _StraightLineDistence;
 
@@ -633,8 +633,8 @@ public class GameManager : MonoBehaviour {
         // keeps the scale at or below 1.
         if (_LineDistence < mfMaxLenght)
         {
-            float mfDichDivi = _LineDistence / mfMaxLenght;
-            mStrenghtBarAncorPoint.transform.localScale = new Vector3(mfDichDivi, mStrenghtBarAncorPoint.transform.localScale.y, mStrenghtBarAncorPoint.transform.localScale.z);
+            float mfDivider = _LineDistence / mfMaxLenght;
+            mStrenghtBarAncorPoint.transform.localScale = new Vector3(mfDivider, mStrenghtBarAncorPoint.transform.localScale.y, mStrenghtBarAncorPoint.transform.localScale.z);
         }
       
         // Once the line is fully reeled in, both bars are destroyed and Update stops calling this
@@ -654,9 +654,8 @@ public class GameManager : MonoBehaviour {
 			// Tension rises by a tenth of the stored fish weight per second. A weight of 50 adds 5
 			// per second, so an empty bar reaches 100 after about 20 seconds of pulling.
 			mfLineBarPower += Time.deltaTime * _StoreFishWeight*0.1f;
-			// The literal 100 matches mfLineBarPowerMax, so the bar scale runs from 0 to 1 before
-			// the line snaps.
-			if (mfLineBarPower < 100)
+			// The bar scale runs from 0 to 1 before the line snaps.
+			if (mfLineBarPower < mfLineBarPowerMax)
 			{
 				float mfDivider = mfLineBarPower / mfLineBarPowerMax;
                 if (mLineBarAncorPoint != null)
@@ -686,9 +685,9 @@ public class GameManager : MonoBehaviour {
 		
 		if(mfLineBarPower>=0.0f)
 		{
-			float mfDD=mfLineBarPower/mfLineBarPowerMax;
+			float mfDivider=mfLineBarPower/mfLineBarPowerMax;
             if (mLineBarAncorPoint != null)
-                mLineBarAncorPoint.transform.localScale = new Vector3(mfDD, mLineBarAncorPoint.transform.localScale.y, mLineBarAncorPoint.transform.localScale.z);
+                mLineBarAncorPoint.transform.localScale = new Vector3(mfDivider, mLineBarAncorPoint.transform.localScale.y, mLineBarAncorPoint.transform.localScale.z);
 			
 		}
         else
@@ -908,129 +907,129 @@ public class GameManager : MonoBehaviour {
 		switch(_TempObjectCatagory)
 		{
 		case FishHandler._eObjectCatagory.BarBel:
-					int ia=PlayerPrefs.GetInt("FishName0");
-					ia=ia+1;
-					PlayerPrefs.SetInt("FishName0",ia);
+					int iBarBelCount=PlayerPrefs.GetInt("FishName0");
+					iBarBelCount=iBarBelCount+1;
+					PlayerPrefs.SetInt("FishName0",iBarBelCount);
 			break;
 		case FishHandler._eObjectCatagory.Black_Crappie:
-					int ib=PlayerPrefs.GetInt("FishName1");
-					ib=ib+1;
-					PlayerPrefs.SetInt("FishName1",ib);
+					int iBlackCrappieCount=PlayerPrefs.GetInt("FishName1");
+					iBlackCrappieCount=iBlackCrappieCount+1;
+					PlayerPrefs.SetInt("FishName1",iBlackCrappieCount);
 			break;
 		case FishHandler._eObjectCatagory.Bluegill:
-					int ic=PlayerPrefs.GetInt("FishName2");
-					ic=ic+1;
-					PlayerPrefs.SetInt("FishName2",ic);
+					int iBluegillCount=PlayerPrefs.GetInt("FishName2");
+					iBluegillCount=iBluegillCount+1;
+					PlayerPrefs.SetInt("FishName2",iBluegillCount);
 			break;
 		case FishHandler._eObjectCatagory.Channel_Catfish:
-					int ig=PlayerPrefs.GetInt("FishName3");
-					ig=ig+1;
-					PlayerPrefs.SetInt("FishName3",ig);
+					int iChannelCatfishCount=PlayerPrefs.GetInt("FishName3");
+					iChannelCatfishCount=iChannelCatfishCount+1;
+					PlayerPrefs.SetInt("FishName3",iChannelCatfishCount);
 			break;
 		case FishHandler._eObjectCatagory.Gudgeon:
-					int ii=PlayerPrefs.GetInt("FishName4");
-					ii=ii+1;
-					PlayerPrefs.SetInt("FishName4",ii);
+					int iGudgeonCount=PlayerPrefs.GetInt("FishName4");
+					iGudgeonCount=iGudgeonCount+1;
+					PlayerPrefs.SetInt("FishName4",iGudgeonCount);
 			break;
 		case FishHandler._eObjectCatagory.Common_Carp:
-					int ik=PlayerPrefs.GetInt("FishName5");
-					ik=ik+1;
-					PlayerPrefs.SetInt("FishName5",ik);
+					int iCommonCarpCount=PlayerPrefs.GetInt("FishName5");
+					iCommonCarpCount=iCommonCarpCount+1;
+					PlayerPrefs.SetInt("FishName5",iCommonCarpCount);
 			break;
 		case FishHandler._eObjectCatagory.Largemouth_Bass:
-					int im=PlayerPrefs.GetInt("FishName6");
-					im=im+1;
-					PlayerPrefs.SetInt("FishName6",im);
+					int iLargemouthBassCount=PlayerPrefs.GetInt("FishName6");
+					iLargemouthBassCount=iLargemouthBassCount+1;
+					PlayerPrefs.SetInt("FishName6",iLargemouthBassCount);
 			break;
 		case FishHandler._eObjectCatagory.Perch:
-					int io=PlayerPrefs.GetInt("FishName7");
-					io=io+1;
-					PlayerPrefs.SetInt("FishName7",io);
+					int iPerchCount=PlayerPrefs.GetInt("FishName7");
+					iPerchCount=iPerchCount+1;
+					PlayerPrefs.SetInt("FishName7",iPerchCount);
 			break;
 		case FishHandler._eObjectCatagory.Pikes:
-					int ip=PlayerPrefs.GetInt("FishName8");
-					ip=ip+1;
-					PlayerPrefs.SetInt("FishName8",ip);
+					int iPikesCount=PlayerPrefs.GetInt("FishName8");
+					iPikesCount=iPikesCount+1;
+					PlayerPrefs.SetInt("FishName8",iPikesCount);
 			break;
 		case FishHandler._eObjectCatagory.Redbreast_SunFish:
-					int ir=PlayerPrefs.GetInt("FishName9");
-					ir=ir+1;
-					PlayerPrefs.SetInt("FishName9",ir);
+					int iRedbreastSunFishCount=PlayerPrefs.GetInt("FishName9");
+					iRedbreastSunFishCount=iRedbreastSunFishCount+1;
+					PlayerPrefs.SetInt("FishName9",iRedbreastSunFishCount);
 			break;
 		case FishHandler._eObjectCatagory.Roach:
-					int iq=PlayerPrefs.GetInt("FishName10");
-					iq=iq+1;
-					PlayerPrefs.SetInt("FishName10",iq);
+					int iRoachCount=PlayerPrefs.GetInt("FishName10");
+					iRoachCount=iRoachCount+1;
+					PlayerPrefs.SetInt("FishName10",iRoachCount);
 			break;
 		case FishHandler._eObjectCatagory.Trout:
-					int it=PlayerPrefs.GetInt("FishName11");
-					it=it+1;
-					PlayerPrefs.SetInt("FishName11",it);
+					int iTroutCount=PlayerPrefs.GetInt("FishName11");
+					iTroutCount=iTroutCount+1;
+					PlayerPrefs.SetInt("FishName11",iTroutCount);
 			break;
 		case FishHandler._eObjectCatagory.YellowFin_Tuna:
-					int iu=PlayerPrefs.GetInt("FishName12");
-					iu=iu+1;
-					PlayerPrefs.SetInt("FishName12",iu);
+					int iYellowFinTunaCount=PlayerPrefs.GetInt("FishName12");
+					iYellowFinTunaCount=iYellowFinTunaCount+1;
+					PlayerPrefs.SetInt("FishName12",iYellowFinTunaCount);
 			break;
 		case FishHandler._eObjectCatagory.Anemone:
-					int iv=PlayerPrefs.GetInt("FishName13");
-					iv=iv+1;
-					PlayerPrefs.SetInt("FishName13",iv);
+					int iAnemoneCount=PlayerPrefs.GetInt("FishName13");
+					iAnemoneCount=iAnemoneCount+1;
+					PlayerPrefs.SetInt("FishName13",iAnemoneCount);
 			break;
 		case FishHandler._eObjectCatagory.AngelFish:
-					int iw=PlayerPrefs.GetInt("FishName14");
-					iw=iw+1;
-					PlayerPrefs.SetInt("FishName14",iw);
+					int iAngelFishCount=PlayerPrefs.GetInt("FishName14");
+					iAngelFishCount=iAngelFishCount+1;
+					PlayerPrefs.SetInt("FishName14",iAngelFishCount);
 			break;
 		case FishHandler._eObjectCatagory.BlueMarlin:
-					int ix=PlayerPrefs.GetInt("FishName15");
-					ix=ix+1;
-					PlayerPrefs.SetInt("FishName15",ix);
+					int iBlueMarlinCount=PlayerPrefs.GetInt("FishName15");
+					iBlueMarlinCount=iBlueMarlinCount+1;
+					PlayerPrefs.SetInt("FishName15",iBlueMarlinCount);
 			break;
 		case FishHandler._eObjectCatagory.BlueTang:
-					int iy=PlayerPrefs.GetInt("FishName16");
-					iy=iy+1;
-					PlayerPrefs.SetInt("FishName16",iy);
+					int iBlueTangCount=PlayerPrefs.GetInt("FishName16");
+					iBlueTangCount=iBlueTangCount+1;
+					PlayerPrefs.SetInt("FishName16",iBlueTangCount);
 			break;
 		case FishHandler._eObjectCatagory.Grouper:
-					int iz=PlayerPrefs.GetInt("FishName17");
-					iz=iz+1;
-					PlayerPrefs.SetInt("FishName17",iz);
+					int iGrouperCount=PlayerPrefs.GetInt("FishName17");
+					iGrouperCount=iGrouperCount+1;
+					PlayerPrefs.SetInt("FishName17",iGrouperCount);
 			break;
 		case FishHandler._eObjectCatagory.Mackerel:
-					int iaa=PlayerPrefs.GetInt("FishName18");
-					iaa=iaa+1;
-					PlayerPrefs.SetInt("FishName18",iaa);
+					int iMackerelCount=PlayerPrefs.GetInt("FishName18");
+					iMackerelCount=iMackerelCount+1;
+					PlayerPrefs.SetInt("FishName18",iMackerelCount);
 			break;
 		case FishHandler._eObjectCatagory.MahiMahi:
-					int iab=PlayerPrefs.GetInt("FishName19");
-					iab=iab+1;
-					PlayerPrefs.SetInt("FishName19",iab);
+					int iMahiMahiCount=PlayerPrefs.GetInt("FishName19");
+					iMahiMahiCount=iMahiMahiCount+1;
+					PlayerPrefs.SetInt("FishName19",iMahiMahiCount);
 			break;
 		case FishHandler._eObjectCatagory.PowderSorgeonFish:
-					int iac=PlayerPrefs.GetInt("FishName20");
-					iac=iac+1;
-					PlayerPrefs.SetInt("FishName20",iac);
+					int iPowderSorgeonFishCount=PlayerPrefs.GetInt("FishName20");
+					iPowderSorgeonFishCount=iPowderSorgeonFishCount+1;
+					PlayerPrefs.SetInt("FishName20",iPowderSorgeonFishCount);
 			break;
 		case FishHandler._eObjectCatagory.SchoolingBannerFish:
-					int iad=PlayerPrefs.GetInt("FishName21");
-					iad=iad+1;
-					PlayerPrefs.SetInt("FishName21",iad);
+					int iSchoolingBannerFishCount=PlayerPrefs.GetInt("FishName21");
+					iSchoolingBannerFishCount=iSchoolingBannerFishCount+1;
+					PlayerPrefs.SetInt("FishName21",iSchoolingBannerFishCount);
 			break;
 		case FishHandler._eObjectCatagory.TriggerFish:
-					int iae=PlayerPrefs.GetInt("FishName22");
-					iae=iae+1;
-					PlayerPrefs.SetInt("FishName22",iae);
+					int iTriggerFishCount=PlayerPrefs.GetInt("FishName22");
+					iTriggerFishCount=iTriggerFishCount+1;
+					PlayerPrefs.SetInt("FishName22",iTriggerFishCount);
 			break;
 		case FishHandler._eObjectCatagory.Wahoo:
-					int iaf=PlayerPrefs.GetInt("FishName23");
-					iaf=iaf+1;
-					PlayerPrefs.SetInt("FishName23",iaf);
+					int iWahooCount=PlayerPrefs.GetInt("FishName23");
+					iWahooCount=iWahooCount+1;
+					PlayerPrefs.SetInt("FishName23",iWahooCount);
 			break;
 		case FishHandler._eObjectCatagory.YellowFish:
-					int iag=PlayerPrefs.GetInt("FishName24");
-					iag=iag+1;
-					PlayerPrefs.SetInt("FishName24",iag);
+					int iYellowFishCount=PlayerPrefs.GetInt("FishName24");
+					iYellowFishCount=iYellowFishCount+1;
+					PlayerPrefs.SetInt("FishName24",iYellowFishCount);
 			break;
 		}
 	}
@@ -1696,11 +1695,11 @@ public class GameManager : MonoBehaviour {
 		// The coin payout and the game-over trigger are skipped while the quest popup is up. The
 		// coin amount is still stored in _Coins.
 		if(!mIsQuestCompleted)
-		StartCoroutine(wait1(coins));
+		StartCoroutine(WaitAndGameOver(coins));
     }
 
 
-    IEnumerator wait1(int coins)
+    IEnumerator WaitAndGameOver(int coins)
     {
         // The 1.2 second wait lets the catch finish on screen before coins appear and the round
         // ends.
