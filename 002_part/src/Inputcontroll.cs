@@ -29,8 +29,8 @@ public class Inputcontroll : MonoBehaviour
 	/// Fixed at 13 and copied into mCurrentDis on every cast, so the cast distance does not depend
 	/// on throw strength.
 	/// </summary>
-	private int i1 = 13;
-	private Vector3 vel1;
+	private int mCastDistance = 13;
+	private Vector3 mPausedVelocity;
 	private bool mtarget = true;
 	private GameObject o1;
 	public Transform Projectile;
@@ -64,7 +64,7 @@ public class Inputcontroll : MonoBehaviour
 		{
 			// Pause is disabled during the cast in vel() and enabled again here, so the game
 			// cannot be paused mid-flight by the button.
-			GameObject.Find("Pause").GetComponent<GUIItemButton>().setDisabled(disabled: false);
+			GameObject.Find("Pause").GetComponent<GUIItemButton>().setDisabled(false);
 			GetComponent<Rigidbody>().isKinematic = true;
 			_objectTraget.GetComponent<Rigidbody>().isKinematic = true;
 			// The splash is placed at a fixed water height, shifted 1.3 to the left of the hook,
@@ -93,7 +93,7 @@ public class Inputcontroll : MonoBehaviour
 		mobject.transform.localPosition = Vector3.zero;
 		mtarget = false;
 		GameManager.instance._strengthbar.Reset();
-		GameObject.Find("Pause").GetComponent<GUIItemButton>().setDisabled(disabled: true);
+		GameObject.Find("Pause").GetComponent<GUIItemButton>().setDisabled(true);
 		targetPoint = new Vector3(base.transform.position.x, base.transform.position.y, _finalpos.position.z);
 		// The target keeps the hook's own x and y and takes only the depth from _finalpos, so the
 		// throw travels along z.
@@ -102,7 +102,7 @@ public class Inputcontroll : MonoBehaviour
 		base.transform.GetComponent<Rigidbody>().velocity = base.transform.forward.normalized * velocityf;
 		// Every band below snaps mCurrentDis to a fixed value, for example 15.5 for anything under
 		// 16, so later code sees only a few distances.
-		GameManager.instance.mCurrentDis = i1;
+		GameManager.instance.mCurrentDis = mCastDistance;
 		if (GameManager.instance.mCurrentDis < 15f)
 		{
 			GameManager.instance.mCurrentDis = 15.5f;
@@ -335,14 +335,14 @@ public class Inputcontroll : MonoBehaviour
 		// ResetObjectPos put it.
 		if (Example._instance != null)
 		{
-			GameObject o1 = Object.Instantiate(_ropegen[0]);
-			o1.transform.parent = _parrent.transform;
-			o1.transform.localPosition = _t1.localPosition;
-			o1.gameObject.SetActive(value: true);
+			GameObject rope = Object.Instantiate(_ropegen[0]);
+			rope.transform.parent = _parrent.transform;
+			rope.transform.localPosition = _t1.localPosition;
+			rope.gameObject.SetActive(true);
 			// Moves the hook to its start point before hiding it, so it is already there when it
 			// is shown for the next cast.
 			base.gameObject.transform.position = new Vector3(-1.667178f, -1.711778f, 17.67678f);
-			base.gameObject.SetActive(value: false);
+			base.gameObject.SetActive(false);
 			if (Example._instance != null)
 			{
 				Example._instance.Dis();
@@ -355,7 +355,7 @@ public class Inputcontroll : MonoBehaviour
 		if (!mtarget)
 		{
 			GetComponent<Rigidbody>().isKinematic = false;
-			GetComponent<Rigidbody>().velocity = vel1;
+			GetComponent<Rigidbody>().velocity = mPausedVelocity;
 		}
 		base.enabled = true;
 	}
@@ -367,7 +367,7 @@ public class Inputcontroll : MonoBehaviour
 	{
 		if (!gameObject.GetComponent<Rigidbody>().isKinematic)
 		{
-			vel1 = GetComponent<Rigidbody>().velocity;
+			mPausedVelocity = GetComponent<Rigidbody>().velocity;
 			base.transform.GetComponent<Rigidbody>().isKinematic = true;
 		}
 		base.enabled = false;

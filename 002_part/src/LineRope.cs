@@ -37,19 +37,19 @@ public class LineRope : MonoBehaviour
 		{
 			// The first and last points follow the two ends directly. Only the middle points read
 			// joint positions.
-			for (int num = 0; num < segments; num++)
+			for (int i = 0; i < segments; i++)
 			{
-				if (num == 0)
+				if (i == 0)
 				{
-					line.SetPosition(num, base.transform.position);
+					line.SetPosition(i, base.transform.position);
 				}
-				else if (num == segments - 1)
+				else if (i == segments - 1)
 				{
-					line.SetPosition(num, target.transform.position);
+					line.SetPosition(i, target.transform.position);
 				}
 				else
 				{
-					line.SetPosition(num, joints[num].transform.position);
+					line.SetPosition(i, joints[i].transform.position);
 				}
 			}
 			line.enabled = true;
@@ -67,14 +67,12 @@ public class LineRope : MonoBehaviour
 		joints = new GameObject[segments];
 		segmentPos[0] = base.transform.position;
 		segmentPos[segments - 1] = target.transform.position;
-		int num = segments - 1;
-		Vector3 b = (target.transform.position - base.transform.position) / (float)num;
+		Vector3 step = (target.transform.position - base.transform.position) / (segments - 1);
 		// Joints are made for indices 1 to segments-1, so joints[0] stays null and the last joint
 		// sits on the target's position.
 		for (int i = 1; i < segments; i++)
 		{
-			Vector3 vector = b * i + base.transform.position;
-			segmentPos[i] = vector;
+			segmentPos[i] = step * i + base.transform.position;
 			AddJointPhysics(i);
 		}
 		// The target hangs from the last joint with the same twist and swing limits as the links.
@@ -82,15 +80,15 @@ public class LineRope : MonoBehaviour
 		characterJoint.connectedBody = joints[joints.Length - 1].transform.GetComponent<Rigidbody>();
 		characterJoint.GetComponent<Rigidbody>().mass = 1f;
 		characterJoint.swingAxis = swingAxis;
-		SoftJointLimit lowTwistLimit = characterJoint.lowTwistLimit;
-		lowTwistLimit.limit = this.lowTwistLimit;
-		characterJoint.lowTwistLimit = lowTwistLimit;
-		lowTwistLimit = characterJoint.highTwistLimit;
-		lowTwistLimit.limit = highTwistLimit;
-		characterJoint.highTwistLimit = lowTwistLimit;
-		lowTwistLimit = characterJoint.swing1Limit;
-		lowTwistLimit.limit = swing1Limit;
-		characterJoint.swing1Limit = lowTwistLimit;
+		SoftJointLimit limit = characterJoint.lowTwistLimit;
+		limit.limit = lowTwistLimit;
+		characterJoint.lowTwistLimit = limit;
+		limit = characterJoint.highTwistLimit;
+		limit.limit = highTwistLimit;
+		characterJoint.highTwistLimit = limit;
+		limit = characterJoint.swing1Limit;
+		limit.limit = swing1Limit;
+		characterJoint.swing1Limit = limit;
 		target.transform.parent = base.transform;
 		rope = true;
 	}
@@ -102,15 +100,15 @@ public class LineRope : MonoBehaviour
 		SphereCollider sphereCollider = joints[n].AddComponent<SphereCollider>();
 		CharacterJoint characterJoint = joints[n].AddComponent<CharacterJoint>();
 		characterJoint.swingAxis = swingAxis;
-		SoftJointLimit lowTwistLimit = characterJoint.lowTwistLimit;
-		lowTwistLimit.limit = this.lowTwistLimit;
-		characterJoint.lowTwistLimit = lowTwistLimit;
-		lowTwistLimit = characterJoint.highTwistLimit;
-		lowTwistLimit.limit = highTwistLimit;
-		characterJoint.highTwistLimit = lowTwistLimit;
-		lowTwistLimit = characterJoint.swing1Limit;
-		lowTwistLimit.limit = swing1Limit;
-		characterJoint.swing1Limit = lowTwistLimit;
+		SoftJointLimit limit = characterJoint.lowTwistLimit;
+		limit.limit = lowTwistLimit;
+		characterJoint.lowTwistLimit = limit;
+		limit = characterJoint.highTwistLimit;
+		limit.limit = highTwistLimit;
+		characterJoint.highTwistLimit = limit;
+		limit = characterJoint.swing1Limit;
+		limit.limit = swing1Limit;
+		characterJoint.swing1Limit = limit;
 		joints[n].transform.position = segmentPos[n];
 		rigidbody.drag = ropeDrag;
 		rigidbody.mass = ropeMass;
@@ -129,9 +127,9 @@ public class LineRope : MonoBehaviour
 	public void DestroyRope()
 	{
 		rope = false;
-		for (int num = 0; num < joints.Length; num++)
+		for (int i = 0; i < joints.Length; i++)
 		{
-			Object.Destroy(joints[num]);
+			Object.Destroy(joints[i]);
 		}
 		segmentPos = new Vector3[0];
 		joints = new GameObject[0];

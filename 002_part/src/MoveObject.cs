@@ -24,32 +24,32 @@ public class MoveObject : MonoBehaviour
 	private Vector3 _pos;
 	public Transform[] _swingpoint;
 	public Transform _currentPoint;
-	private int i;
-	private int i1;
+	private int horizontalSpeedFactor;
+	private int swingPointIndex;
 	private void Start()
 	{
 		_instances = this;
 		// The horizontal pass runs at 100 times _speed, while the vertical and swing moves use
 		// twice _speed.
-		i = 100;
+		horizontalSpeedFactor = 100;
 	}
 	private void Update()
 	{
 		if (_currentPos == eset.movehor)
 		{
-			base.transform.position = Vector3.MoveTowards(base.transform.position, _currentPoint.transform.position, _speed * i * Time.deltaTime);
+			base.transform.position = Vector3.MoveTowards(base.transform.position, _currentPoint.transform.position, _speed * horizontalSpeedFactor * Time.deltaTime);
 			// A point counts as reached within 0.1. After the last swing point, the mode switches
 			// to vertical.
 			if (Vector3.Distance(base.transform.position, _currentPoint.transform.position) < 0.1f)
 			{
-				i1++;
-				if (i1 >= _swingpoint.Length)
+				swingPointIndex++;
+				if (swingPointIndex >= _swingpoint.Length)
 				{
 					_currentPos = eset.movever;
 				}
 				else
 				{
-					_currentPoint = _swingpoint[i1];
+					_currentPoint = _swingpoint[swingPointIndex];
 				}
 			}
 		}
