@@ -17,14 +17,13 @@ public partial class SpriteSheet : MonoBehaviour
 		// Wraps the elapsed frame count into the grid; with 24x1 tiles at 10 fps the clip repeats
 		// every 2.4 seconds.
 		uvIndex %= (uvAnimationTileX * uvAnimationTileY);
-		int index = uvIndex;
-		mainIndex = index;
+		mainIndex = uvIndex;
 
 
 		Vector2 size = new Vector2(1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY);
 		
-		int uIndex = (int)(uvIndex % uvAnimationTileX);
-		int vIndex = (int)(uvIndex / uvAnimationTileX);
+		int uIndex = uvIndex % uvAnimationTileX;
+		int vIndex = uvIndex / uvAnimationTileX;
 		
 		// V runs from the top row down, since texture V grows upward; row 0 starts at 1 - size.y.
 		Vector2 offset = new Vector2(uIndex * size.x,

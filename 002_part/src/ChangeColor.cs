@@ -8,13 +8,13 @@ public class ChangeColor : MonoBehaviour {
 	public float alphaValue ;
 	public float _speed ;
 	
-	GUITexture mMyTransForm ;
+	GUITexture mMyGuiTexture ;
 	float mtime ;
-	float a1;
+	float mStartAlpha;
 	void Start () {
 	
-		mMyTransForm = GetComponent<GUITexture>();
+		mMyGuiTexture = GetComponent<GUITexture>();
 		mtime = Time.time ;
-		a1 = mMyTransForm.color.a ;
+		mStartAlpha = mMyGuiTexture.color.a ;
 	}
 }

@@ -94,12 +94,10 @@ public class CollectionGui3dTextManager : MonoBehaviour {
 			int _PaintingObjectCount=PlayerPrefs.GetInt("LPaintingObject");
 		}
 		if (PlayerPrefs.GetInt ("RiverCollection") == 0) {
-			// River counts are read under variable names reused from the lake block; the keys, not
-			// the names, say what each holds.
-			int _TreasureBoxCount=PlayerPrefs.GetInt("RPistolObjectCount");
-			int _JugCount=PlayerPrefs.GetInt("RSodaBottleCount");
-			int _WineBottleCount=PlayerPrefs.GetInt("RTyreCount");
-			int _PaintingObjectCount=PlayerPrefs.GetInt("RTreasureBoxCount");
+			int _PistolObjectCount=PlayerPrefs.GetInt("RPistolObjectCount");
+			int _SodaBottleCount=PlayerPrefs.GetInt("RSodaBottleCount");
+			int _TyreCount=PlayerPrefs.GetInt("RTyreCount");
+			int _TreasureBoxCount=PlayerPrefs.GetInt("RTreasureBoxCount");
 		}
 		if (PlayerPrefs.GetInt ("BeachdCollection") == 0) {
 			int _LogCount=PlayerPrefs.GetInt("BLogCount");

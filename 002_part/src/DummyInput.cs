@@ -43,7 +43,7 @@ public class DummyInput : MonoBehaviour
 	private bool mObjectType;
 	private GameObject _splash;
 	private float mfishShakeSpeed;
-	private int i;
+	private int mreelFrameCount;
 	private float mfishPower;
 	private float mspeed;
 	private int mcoins;
@@ -445,7 +445,7 @@ public class DummyInput : MonoBehaviour
 							{
 								if (GameManager.instance._IsMoveFish)
 								{
-									i++;
+									mreelFrameCount++;
 									if (!GetComponent<Rigidbody>().isKinematic)
 									{
 										GetComponent<Rigidbody>().isKinematic = true;

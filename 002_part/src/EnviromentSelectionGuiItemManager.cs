@@ -23,7 +23,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 	/// True when no popup is open, and the environment and Back buttons react only then.
 	/// ActiveCoins and ActivatePurchaseScreen set it false.
 	/// </summary>
-	private bool mcoinsActive;
+	private bool mButtonsActive;
 	/// <summary>
 	/// Pending purchase: 1 sea (Envirement5), 2 lake (Envirement4), 3 beach (Envirement6), 4 deep
 	/// sea (Envirement3). SetEnvironment reads it when "Yes" is pressed.
@@ -45,7 +45,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 		ShowEnviromentTextValue();
 		Init();
 		ObjectGenEditor._instance.Reset ();
-		// Hides the coin popup and sets mcoinsActive, which the environment buttons need before
+		// Hides the coin popup and sets mButtonsActive, which the environment buttons need before
 		// they respond.
 		DeActiveCoins();
 		SetEnvironmentLocks ();
@@ -81,7 +81,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 				_coinsPurcahsePopUp[2].gameObject.SetActive(false);
 				_screenManager.LoadScreen ("CoinStoreScreen_Mac");
 			}
-			if (item.name == "SeaEnviroment" && mcoinsActive == true) {
+			if (item.name == "SeaEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				if (PlayerPrefs.GetInt("Envirement5") == 0) {
 					// With enough coins the confirmation screen opens; with too few the coin popup
@@ -106,7 +106,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "LakeEnviroment" && mcoinsActive == true) {
+			if (item.name == "LakeEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				if (PlayerPrefs.GetInt("Envirement4") == 0) {
 					if(ScoreManager.Instance.GetCoins() >= GameManager.instance._iEnviromentUnlockCost[3])
@@ -130,7 +130,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "PondEnviroment" && mcoinsActive == true) {
+			if (item.name == "PondEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				if (PlayerPrefs.GetInt("Envirement1") == 0) {
 					// Pond and river are bought at once, with no confirmation screen. Coins are
@@ -161,7 +161,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "RiverEnviroment" && mcoinsActive == true) {
+			if (item.name == "RiverEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				SoundControll._instances.currentSoundValue = 6;
 				if (PlayerPrefs.GetInt("Envirement2") == 0) {
@@ -190,7 +190,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "BeachEnviroment" && mcoinsActive == true) {
+			if (item.name == "BeachEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				if (PlayerPrefs.GetInt("Envirement6") == 0) {
 					if(ScoreManager.Instance.GetCoins() >= GameManager.instance._iEnviromentUnlockCost[5])
@@ -214,7 +214,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "DeepSeaEnviroment" && mcoinsActive == true) {
+			if (item.name == "DeepSeaEnviroment" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				if(PlayerPrefs.GetInt("Envirement3") == 0)
 				{
@@ -239,7 +239,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 
 
 			}
-			if (item.name == "Back" && mcoinsActive == true) {
+			if (item.name == "Back" && mButtonsActive == true) {
 				SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 				// A gameplay back target is swapped for the main menu, so Back never lands in a
 				// running session. The target is cleared once loaded.
@@ -309,7 +309,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 		for (int i = 0; i < _coinsPurcahsePopUp.Length; i++) {
 			_coinsPurcahsePopUp[i].gameObject.SetActive(false);
 		}
-		mcoinsActive = true;
+		mButtonsActive = true;
 		// The Back button shows its pressed texture only while no popup is open.
 		_BackButton.GetComponent<GUIItemButton>()._texSelectedState = _BackPressedTexture;
 	}
@@ -320,19 +320,19 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 			_coinsPurcahsePopUp[i].gameObject.SetActive(true);
 		}
 		_BackButton.GetComponent<GUIItemButton>()._texSelectedState = _BackNormalTexture;
-		mcoinsActive = false;
+		mButtonsActive = false;
 	}
 
 	public override void OnBackButton()
 	{
 		// Back closes the coin popup first, then the purchase screen, and leaves this screen only
 		// when neither is open.
-		if (!mcoinsActive && mUnlockPage == true) {
+		if (!mButtonsActive && mUnlockPage == true) {
 			print("in coin active");
 			SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
 			DeActiveCoins ();
 		}
-		else if(!mcoinsActive || mUnlockPage == false)
+		else if(!mButtonsActive || mUnlockPage == false)
 		{
 			print("in purchase active");
 			SoundControll._instances.PlaySfx (eSound_Name.Button_Click_Sf);
@@ -406,7 +406,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 		// With both flags false the environment buttons are ignored while confirming, and Back
 		// goes to DeActivatePurchaseScreen.
 		mUnlockPage = false;
-		mcoinsActive = false;
+		mButtonsActive = false;
 		_BackButton.GetComponent<GUIItemButton>()._texSelectedState = _BackNormalTexture;
 	}
 	void DeActivatePurchaseScreen()
@@ -415,7 +415,7 @@ public class EnviromentSelectionGuiItemManager : GUIItemsManager
 			_PurchaseScreen[i].active = false;
 		}
 		mUnlockPage = true;
-		mcoinsActive = true;
+		mButtonsActive = true;
 		_BackButton.GetComponent<GUIItemButton>()._texSelectedState = _BackPressedTexture;
 	}
 

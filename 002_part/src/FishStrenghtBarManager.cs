@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Placeholder component; its fields are not read by the shown code.
+/// Placeholder component; its fields are not read.
 /// </summary>
 public class FishStrenghtBarManager : MonoBehaviour {
 	public GameObject _AncorPoint;

@@ -133,7 +133,7 @@ public class GUIRepetedButton : GUIItem {
 			}
 			else if(mbButtonHover)
 			{
-				CallToAnotherFunction();
+				MovePlayer();
 				if(GetComponent<GUITexture>().HitTest(mTouch.position - new Vector2(mViewRectPosOffset.x, mViewRectPosOffset.y), mCamera) == false)
 				{
 					GetComponent<GUITexture>().texture = _texNormalState;									//---- unhilite if not hovering
@@ -198,7 +198,7 @@ public class GUIRepetedButton : GUIItem {
 			}
 			else if(mbButtonHover)
 			{
-				CallToAnotherFunction ();
+				MovePlayer ();
 				if(GetComponent<GUITexture>().HitTest(Input.mousePosition - mViewRectPosOffset, mCamera) == false)
 				{
 					GetComponent<GUITexture>().texture = _texNormalState;
@@ -228,7 +228,7 @@ public class GUIRepetedButton : GUIItem {
 	/// The bound checks the player's world x, but the push goes along this button's
 	/// transform.right; past a bound, the velocity is cleared.
 	/// </summary>
-	void CallToAnotherFunction()
+	void MovePlayer()
 	{
 
 		if (_playerMovement == PlayerMovement.LEFT)                                         // change the left and right button movement

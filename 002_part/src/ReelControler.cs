@@ -19,7 +19,7 @@ public class ReelControler : MonoBehaviour {
 	ThreadHandler mThreadHandlervar;
 	bool  mbcheckMoment;
 	public float _linestrengthValue ;
-	float mvalue;
+	float mAngleChange;
 	 bool  mcheck ;
 	Vector3 manglediff ;
 	
@@ -112,11 +112,11 @@ public class ReelControler : MonoBehaviour {
 					// A positive change in z counts as winding one way and sets _moveThread; zero
 					// or negative falls through to the speed branch. The difference is raw, so
 					// crossing 0/360 shows up as a jump of about ±360.
-					mvalue = curr - prev ;
+					mAngleChange = curr - prev ;
 					
 					
 					
-					if(mvalue > 0)
+					if(mAngleChange > 0)
 					{
 						if(!mcheck)
 						{

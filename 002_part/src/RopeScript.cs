@@ -121,20 +121,20 @@ public class RopeScript : MonoBehaviour {
 
 		// Joins the hook to the last joint, then parents it under the rod so it moves with the
 		// rope, as its last child also on a rebuild: Destroy takes the child before it.
-		CharacterJoint _target = target.gameObject.AddComponent<CharacterJoint>();
-		_target.connectedBody = joints [joints.Length - 1].transform.GetComponent<Rigidbody> ();
-		_target.GetComponent<Rigidbody>().mass=0.1f;
-		_target.swingAxis = swingAxis;
+		CharacterJoint targetJoint = target.gameObject.AddComponent<CharacterJoint>();
+		targetJoint.connectedBody = joints [joints.Length - 1].transform.GetComponent<Rigidbody> ();
+		targetJoint.GetComponent<Rigidbody>().mass=0.1f;
+		targetJoint.swingAxis = swingAxis;
 		SoftJointLimit _tempLimit;
-		_tempLimit = _target.lowTwistLimit;
+		_tempLimit = targetJoint.lowTwistLimit;
 		_tempLimit.limit = lowTwistLimit;
-		_target.lowTwistLimit = _tempLimit;
-		_tempLimit = _target.highTwistLimit;
+		targetJoint.lowTwistLimit = _tempLimit;
+		_tempLimit = targetJoint.highTwistLimit;
 		_tempLimit.limit = highTwistLimit;
-		_target.highTwistLimit = _tempLimit;
-		_tempLimit = _target.swing1Limit;
+		targetJoint.highTwistLimit = _tempLimit;
+		_tempLimit = targetJoint.swing1Limit;
 		_tempLimit.limit = swing1Limit;
-		_target.swing1Limit = _tempLimit;
+		targetJoint.swing1Limit = _tempLimit;
 		target.parent = transform;
 		target.SetAsLastSibling ();
 		rope = true;

@@ -77,8 +77,8 @@ public class RotatingGunPanel : MonoBehaviour {
 		deltaposition = mvMouseInitialPos - mvCurrentPosition ;
 		mvMouseInitialPos = mvCurrentPosition ;
 		
-		float temp = deltaposition.x - deltaposition.y ;
+		float angleChange = deltaposition.x - deltaposition.y ;
 		
-		transform.eulerAngles = new Vector3(0,transform.eulerAngles.y + temp,0);
+		transform.eulerAngles = new Vector3(0,transform.eulerAngles.y + angleChange,0);
 	}	
 }

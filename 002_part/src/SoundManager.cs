@@ -114,10 +114,10 @@ public class SoundManager : MonoBehaviour {
 	public void CollectCoinsPlaySound()
 	{
 		 if(soundFX){
-		// With ints, Random.Range excludes the upper bound, so num is 0, 1 or 2;
+		// With ints, Random.Range excludes the upper bound, so clipIndex is 0, 1 or 2;
 		// CoinCollectableClip needs at least three entries.
-		int num = Random.Range(0,3);
-		CollectableAudioSource.clip = CoinCollectableClip[num];
+		int clipIndex = Random.Range(0,3);
+		CollectableAudioSource.clip = CoinCollectableClip[clipIndex];
 		CollectableAudioSource.Play();
 		
 		}

@@ -39,7 +39,7 @@ public class StrengthBar : MonoBehaviour {
 	float mfreeFishTime;//to free fish after 2 seconds.
 	public float _fishEscpesTime;//call to current fish risk time -> time after which fish will be free.
 	public Transform _fishBarObject;//fish strength bar transform.
-	float mMoveSpeed;//storing Position of Bar.
+	float mBarPositionY;//storing Position of Bar.
 	float mRealPostiony;
 	bool mstop;//bool value to stop movement of bar.
 	float barstoptime;//to store bar stop time.
@@ -199,12 +199,12 @@ public class StrengthBar : MonoBehaviour {
 		}
 		_fishStrength = 1;
 		_fishmovingSpeed = 1;
-		mMoveSpeed = _fishBarObject.position.y;
+		mBarPositionY = _fishBarObject.position.y;
 		mRealPostiony = _fishBarObject.position.y;
 
 	}
 	bool monetime;//to run oneTime.
-	float x1;//to store current scale.
+	float mHeldLineScale;//to store current scale.
 
 	void Update () {
 		if (mfishCatched) {//if fish catched.
@@ -256,15 +256,15 @@ public class StrengthBar : MonoBehaviour {
 			}
 		}
 		if (_lineBar.gameObject.active && Input.GetMouseButton (0) && _currentLineStatus==eLineStatus.lineSt && GameManager.instance._moveThread && !GameManager.instance._fishStrengthPowerStop && !mlinecheck && !mObject) {//if line bar is active and mouse button is touch is down and current line status is linest and movethread is true
-				// x1 freezes the tension scale at the first held frame so the PingPong wobble is
-				// added to a fixed base instead of compounding.
+				// mHeldLineScale freezes the tension scale at the first held frame so the PingPong
+				// wobble is added to a fixed base instead of compounding.
 				if (!monetime) {
-					x1=_lineTarget.localScale.x;
+					mHeldLineScale=_lineTarget.localScale.x;
 					monetime=true;
 				}
 				if (mcurrentLineScale+mfishForce > 0) {
 					if (_lineTarget.localScale.x < 1) {
-						_lineTarget.localScale = new Vector3 (x1+Mathf.PingPong(Time.time* 8, 0.01f),_lineTarget.localScale.y, _lineTarget.localScale.z);
+						_lineTarget.localScale = new Vector3 (mHeldLineScale+Mathf.PingPong(Time.time* 8, 0.01f),_lineTarget.localScale.y, _lineTarget.localScale.z);
 					}
 				}
 				// Anything past 0.95 counts as a snapped line, so the bar never visibly reaches

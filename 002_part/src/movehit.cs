@@ -5,7 +5,7 @@ public class movehit : MonoBehaviour {
 	public GUITexture t1 ; 
 	
 	
-	private float oldMousePos;
+	private float dragOffset;
 	private float newMousePos;
 	void Start () {
 	
@@ -19,13 +19,13 @@ public class movehit : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0) && t1.HitTest(Input.mousePosition))
 		{
 			newMousePos = Input.mousePosition.x/Screen.width;
-			oldMousePos = Input.mousePosition.x/Screen.width - t1.transform.position.x;
+			dragOffset = Input.mousePosition.x/Screen.width - t1.transform.position.x;
 		}
 		
 		if(Input.GetMouseButton(0))
 		{
 			newMousePos = Input.mousePosition.x/Screen.width;
-			t1.transform.position = new Vector3(newMousePos - oldMousePos,t1.transform.position.y,t1.transform.position.z);
+			t1.transform.position = new Vector3(newMousePos - dragOffset,t1.transform.position.y,t1.transform.position.z);
 		}
 		
 	}

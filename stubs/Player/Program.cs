@@ -184,7 +184,7 @@ public static class Player
 	// ---- Reeling: a drag round the reel's screen centre, on the plane ReelControler's ray must hit
 	// (a collider whose name holds "Plane", seen from Camera.main), turning the way that reels in:
 	// ReelControler reels in while the reel's angle (the finger's angle round the reel, in world
-	// units at the reel's depth through its camera) does not grow (mvalue <= 0 clears _moveThread).
+	// units at the reel's depth through its camera) does not grow (mAngleChange <= 0 clears _moveThread).
 
 	static void Reel(float seconds)
 	{
