@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J17-J20: each component on GameObjects of its own, its inspector fields set as a scene would,
+/// Each component on GameObjects of its own, its inspector fields set as a scene would,
 /// run by the engine's frame loop (or called as its callers call it); then the rules of
 /// TinyXmlReader and ResizingViewport's rectangle.
 /// </summary>
@@ -33,10 +33,10 @@ public class ComponentTests : IDisposable
 		File.Delete(mPrefs);
 	}
 
-	// ---------- J17 scene behaviours ----------
+	// ---------- Scene behaviours ----------
 
 	[Fact]
-	public void J17_BobbingBoat_and_RandomMoment_bob_and_roll_with_the_time()
+	public void BobbingBoat_and_RandomMoment_bob_and_roll_with_the_time()
 	{
 		var boat = Add<BobbingBoat>(3, 1, 2);
 		var moment = Add<RandomMoment>(-3, 1, 2);
@@ -52,7 +52,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_UIBobing_flips_between_its_two_heights_every_delay()
+	public void UIBobing_flips_between_its_two_heights_every_delay()
 	{
 		var ui = Add<UIBobing>(0, 0.3f, 0);
 		ui.mdelay = 0.5f;
@@ -63,7 +63,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_rotateground_circles_and_MyBezier_runs_its_curve_in_1000_frames()
+	public void rotateground_circles_and_MyBezier_runs_its_curve_in_1000_frames()
 	{
 		var ground = Add<rotateground>();
 		ground.a = 2;
@@ -82,7 +82,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_ObjectSpin_turns_by_its_degrees_per_second_from_no_rotation()
+	public void ObjectSpin_turns_by_its_degrees_per_second_from_no_rotation()
 	{
 		var rates = new[] { new Vector3(20, 0, 0), new Vector3(0, 90, 0), new Vector3(0, 0, 45) };
 		var spins = rates.Select(r =>
@@ -97,7 +97,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_ObjectAnimation_scales_x_and_y_to_the_end_point_and_back()
+	public void ObjectAnimation_scales_x_and_y_to_the_end_point_and_back()
 	{
 		var anim = Add<ObjectAnimation>();
 		anim._endingPoint = new Vector3(1.03f, 1.03f, 5);
@@ -112,7 +112,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_FishStrength_shakes_the_rod_4_3_2_1_degrees_then_rests()
+	public void FishStrength_shakes_the_rod_4_3_2_1_degrees_then_rests()
 	{
 		var rod = Go("Rod");
 		rod.transform.eulerAngles = new Vector3(30, 0, 0);
@@ -134,7 +134,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_SpriteSheet_TileAnimation_ChangeImage_LifeBar_drive_their_material()
+	public void SpriteSheet_TileAnimation_ChangeImage_LifeBar_drive_their_material()
 	{
 		var sheet = WithRenderer<SpriteSheet>("Sheet");
 		sheet.uvAnimationTileX = 4;
@@ -175,7 +175,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_PrefabLooping_bursts_copies_that_live_killtime()
+	public void PrefabLooping_bursts_copies_that_live_killtime()
 	{
 		var loop = Add<PrefabLooping>(1, 2, 3);
 		loop.intervalMin = loop.intervalMax = 0.5f;
@@ -192,7 +192,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_DestroyParticleManager_and_CFX_AutoDestructShuriken_remove_spent_effects()
+	public void DestroyParticleManager_and_CFX_AutoDestructShuriken_remove_spent_effects()
 	{
 		var quick = Add<DestroyParticleManager>().gameObject;
 		var slow = Add<DestroyParticleManager>();
@@ -218,7 +218,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_BubbleMoment_rises_under_Eniv1_spawns_one_bubble_and_goes_with_its_children()
+	public void BubbleMoment_rises_under_Eniv1_spawns_one_bubble_and_goes_with_its_children()
 	{
 		var env = Go("Eniv1");
 		var bubble = Add<BubbleMoment>();
@@ -243,7 +243,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_DisableRigidBody_freezes_the_falling_body_after_a_second()
+	public void DisableRigidBody_freezes_the_falling_body_after_a_second()
 	{
 		var body = Go("Body", 0, 10, 0).AddComponent<Rigidbody>();
 		body.gameObject.AddComponent<DisableRigidBody>();
@@ -258,7 +258,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_FishAnimationSpeed_swims_and_turns_back_at_the_bound()
+	public void FishAnimationSpeed_swims_and_turns_back_at_the_bound()
 	{
 		var fish = Add<FishAnimationSpeed>(2.5f, 1, 0);
 		fish._fishSpeed = 2;
@@ -272,7 +272,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_FishMovementHandler_swims_right_and_shakes_for_a_moment_when_tapped()
+	public void FishMovementHandler_swims_right_and_shakes_for_a_moment_when_tapped()
 	{
 		MainCamera();
 		var fish = Go("Fish");
@@ -296,7 +296,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_MoveCoins_flies_to_its_point_plays_the_coin_sound_and_goes()
+	public void MoveCoins_flies_to_its_point_plays_the_coin_sound_and_goes()
 	{
 		var sound = Sound();
 		var coin = Add<MoveCoins>();
@@ -312,7 +312,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_MoveObject_passes_its_swing_points_then_follows_the_target_while_held()
+	public void MoveObject_passes_its_swing_points_then_follows_the_target_while_held()
 	{
 		var mover = Add<MoveObject>();
 		mover._speed = 1;
@@ -333,7 +333,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_ObjectMoving_runs_to_its_point_when_the_round_moves_and_ChangeLayer_follows_its_up_state()
+	public void ObjectMoving_runs_to_its_point_when_the_round_moves_and_ChangeLayer_follows_its_up_state()
 	{
 		var manager = Manager();
 		var moving = Add<ObjectMoving>();
@@ -368,7 +368,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J17_CAnimateWithCurve_hands_the_curve_at_the_time_and_ActiveEnv_switches_its_env()
+	public void CAnimateWithCurve_hands_the_curve_at_the_time_and_ActiveEnv_switches_its_env()
 	{
 		var curve = Add<CurveProbe>();
 		curve._Curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(2, 10));
@@ -383,10 +383,10 @@ public class ComponentTests : IDisposable
 		Assert.True(env.activeSelf);
 	}
 
-	// ---------- J18 GUI widgets ----------
+	// ---------- GUI widgets ----------
 
 	[Fact]
-	public void J18_GUIRepetedButton_steers_the_player_while_hovered_and_selects_on_press_and_release()
+	public void GUIRepetedButton_steers_the_player_while_hovered_and_selects_on_press_and_release()
 	{
 		MainCamera();
 		var player = Go("PLAYER_DEERHUNTER").AddComponent<Rigidbody>();
@@ -426,7 +426,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_SpriteItemButton_highlights_on_press_and_calls_back_on_release()
+	public void SpriteItemButton_highlights_on_press_and_calls_back_on_release()
 	{
 		MainCamera();
 		var go = Go("LeftButton3D");
@@ -464,7 +464,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_ReelRotation_spins_with_the_drag_that_began_on_it()
+	public void ReelRotation_spins_with_the_drag_that_began_on_it()
 	{
 		MainCamera();
 		Add<InputHandler>();
@@ -485,7 +485,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_RotatingGunPanel_turns_with_a_drag_on_the_left_half()
+	public void RotatingGunPanel_turns_with_a_drag_on_the_left_half()
 	{
 		Application.targetFrameRate = -1;
 		var gun = Add<RotatingGunPanel>();
@@ -498,7 +498,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_RotateTexture_follows_the_drag_round_its_pivot()
+	public void RotateTexture_follows_the_drag_round_its_pivot()
 	{
 		var rotate = Add<RotateTexture>(200, 300, 0);
 		Engine.Frame();
@@ -513,7 +513,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_movehit_drags_its_texture_along_x()
+	public void movehit_drags_its_texture_along_x()
 	{
 		var tex = Go("Slider", 0.5f, 0.5f, 0).AddComponent<GUITexture>();
 		tex.pixelInset = new Rect(-50, -25, 100, 50);
@@ -529,7 +529,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_PostEntry_animations_play_their_curves_after_BeginAnimation()
+	public void PostEntry_animations_play_their_curves_after_BeginAnimation()
 	{
 		var linear = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
 		var move = Add<PostEntryMove>(1, 2, 0);
@@ -573,10 +573,10 @@ public class ComponentTests : IDisposable
 		Assert.Equal(1, done);
 	}
 
-	// ---------- J19 screen fitting ----------
+	// ---------- Screen fitting ----------
 
 	[Fact]
-	public void J19_AdjustCameraViewPort_takes_itself_off_at_start_leaving_the_camera_as_it_is()
+	public void AdjustCameraViewPort_takes_itself_off_at_start_leaving_the_camera_as_it_is()
 	{
 		var camera = MainCamera();
 		camera.gameObject.AddComponent<AdjustCameraViewPort>();
@@ -588,7 +588,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J19_ResizingViewport_fits_the_ResizingDefaultSizes_design_into_the_screen()
+	public void ResizingViewport_fits_the_ResizingDefaultSizes_design_into_the_screen()
 	{
 		var camera = Go("UICamera").AddComponent<Camera>();
 		var sizes = camera.gameObject.AddComponent<ResizingDefaultSizes>();
@@ -601,7 +601,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J19_fonts_scale_with_the_screen_and_FpsScr_asks_for_60_frames()
+	public void Fonts_scale_with_the_screen_and_FpsScr_asks_for_60_frames()
 	{
 		Screen.SetResolution(960, 640, false);
 		var coins = Text("Coins", 20);
@@ -639,10 +639,10 @@ public class ComponentTests : IDisposable
 		}
 	}
 
-	// ---------- J20 calls for other code ----------
+	// ---------- Calls for other code ----------
 
 	[Fact]
-	public void J20_TinyXmlReader_reads_a_section_with_Read_and_Read_of_its_end_tag()
+	public void TinyXmlReader_reads_a_section_with_Read_and_Read_of_its_end_tag()
 	{
 		var xml = new TinyXmlReader("<levels><level id=\"1\"> <fish>Carp</fish> <weight>2.5</weight> </level>"
 			+ "<level id=\"2\"><fish>Pike</fish></level></levels>");
@@ -686,7 +686,7 @@ public class ComponentTests : IDisposable
 	[Theory]
 	[InlineData(3f)]
 	[InlineData(-3f)]
-	public void J20_ProjectileVelocity_projectile_speed_lands_on_the_target(float height)
+	public void ProjectileVelocity_projectile_speed_lands_on_the_target(float height)
 	{
 		var thrower = Go("Thrower", 1, 0, 2).transform;
 		float speed = ProjectileVelocity.projectile_speed(new Vector3(7, height, 10), thrower, 40);
@@ -697,7 +697,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_ThrowSimulation_throws_its_projectile_to_the_target_after_a_wait()
+	public void ThrowSimulation_throws_its_projectile_to_the_target_after_a_wait()
 	{
 		var target = Go("Target", 0, 0, 10);
 		var projectile = Go("Projectile", 5, 5, 5);
@@ -714,7 +714,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_LineRope_builds_its_joints_and_line_changes_width_and_is_made_again_and_taken_down()
+	public void LineRope_builds_its_joints_and_line_changes_width_and_is_made_again_and_taken_down()
 	{
 		var rope = Rope();
 		var end = rope.target;
@@ -778,7 +778,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_ThrowThread_widens_the_rope_and_runs_to_the_hook_until_changed()
+	public void ThrowThread_widens_the_rope_and_runs_to_the_hook_until_changed()
 	{
 		var rope = Rope();
 		var hook = Go("Object", 0, 0, 10);
@@ -802,7 +802,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_Example_draws_from_Cube1_to_Object_and_Example1_through_its_points_until_Inputcheck_shortens_it()
+	public void Example_draws_from_Cube1_to_Object_and_Example1_through_its_points_until_Inputcheck_shortens_it()
 	{
 		var cube = Go("Cube1", 1, 2, 3);
 		Go("Object", 4, 5, 6);
@@ -849,7 +849,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_ScoreManager_keeps_the_coins_in_TotalCoins()
+	public void ScoreManager_keeps_the_coins_in_TotalCoins()
 	{
 		PlayerPrefs.SetInt("TotalCoins", 10);
 		var score = Add<ScoreManager>();
@@ -866,7 +866,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_SoundControll_follows_VolumeValue_and_plays_its_clips()
+	public void SoundControll_follows_VolumeValue_and_plays_its_clips()
 	{
 		PlayerPrefs.SetInt("VolumeValue", 1);
 		var sound = Sound();
@@ -893,7 +893,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_SoundManager_starts_sound_on_at_first_and_stays_quiet_when_off()
+	public void SoundManager_starts_sound_on_at_first_and_stays_quiet_when_off()
 	{
 		var on = Add<SoundManager>();
 		Assert.Equal("soundon", PlayerPrefs.GetString("sound"));
@@ -914,7 +914,7 @@ public class ComponentTests : IDisposable
 	}
 
 	[Fact]
-	public void J20_EventManager_triggers_reach_their_subscribers_and_Home_clears_the_tracked_objects()
+	public void EventManager_triggers_reach_their_subscribers_and_Home_clears_the_tracked_objects()
 	{
 		Session.ClearEvents();
 		try

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu jobs of jobs.md (J2-J5, J11, J13-J16), each played from the start on the player's
+/// The menus, each played from the start on the player's
 /// commands, then the rules they rest on: the screen manager, input off, purchases, the toolbox's
 /// states, coins and unlock prices, the collection's keys and CPageView's paging.
 /// </summary>
@@ -41,10 +41,10 @@ public class MenuTests : Session
 		Do("down " + (int)(p.x * UnityEngine.Screen.width + r.x + r.width / 2) + " " + (int)(p.y * UnityEngine.Screen.height + r.y + r.height / 2), "up");
 	}
 
-	// ---- The jobs
+	// ---- The menus
 
 	[Fact]
-	public void J2_main_menu_opens_its_screens_sets_the_sound_asks_to_remove_ads_and_quits_on_back()
+	public void Main_menu_opens_its_screens_sets_the_sound_asks_to_remove_ads_and_quits_on_back()
 	{
 		foreach (var (button, screen, back) in new[] { ("Tutorial", "TutorialScreen", "Back"), ("Settings", "SettingScreen", "Back"),
 			("Trophies", "TrophyScreen", "BackToHome"), ("Collection", "CollectionScreen", "BackToHome"), ("Aquarium", "AquariumUIScreen", "Back"),
@@ -67,7 +67,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J3_settings_turn_sound_and_push_on_and_off_and_go_back()
+	public void Settings_turn_sound_and_push_on_and_off_and_go_back()
 	{
 		Do("tap Settings", "tap soundoff");
 		Assert.Equal((0f, 1), (AudioListener.volume, Pref("VolumeValue")));
@@ -88,7 +88,7 @@ public class MenuTests : Session
 	[Theory]
 	[InlineData("Tutorial", "TutorialScreen")]
 	[InlineData("Aquarium", "AquariumUIScreen")]
-	public void J4_tutorial_and_aquarium_go_back_by_button_and_back_key(string button, string screen)
+	public void Tutorial_and_aquarium_go_back_by_button_and_back_key(string button, string screen)
 	{
 		foreach (string back in new[] { "tap Back", "key escape" })
 		{
@@ -100,7 +100,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J5_map_shows_prices_unlocks_a_spot_for_coins_and_starts_a_round()
+	public void Map_shows_prices_unlocks_a_spot_for_coins_and_starts_a_round()
 	{
 		Do("tap GoFishing");
 		Assert.Equal("EnviromentSelectionScreen", Screen);
@@ -131,7 +131,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J5_map_coin_popup_opens_the_coin_store_that_goes_back_to_the_map()
+	public void Map_coin_popup_opens_the_coin_store_that_goes_back_to_the_map()
 	{
 		Do("tap GoFishing", "tap DeepSeaEnviroment", "tap GetCoinsButton");
 		Assert.Equal("CoinStoreScreen_Mac", Screen);
@@ -142,7 +142,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J11_pause_freezes_the_fight_and_leads_back_home_or_to_the_map()
+	public void Pause_freezes_the_fight_and_leads_back_home_or_to_the_map()
 	{
 		Do("tap GoFishing", "tap PondEnviroment", "tap ReelButton", "wait 4", "reel 3", "tap Pause");
 		Assert.Equal("PauseScreen", Screen);
@@ -171,7 +171,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J13_toolbox_shows_the_tabs_buys_and_selects_gear_and_resumes()
+	public void Toolbox_shows_the_tabs_buys_and_selects_gear_and_resumes()
 	{
 		Do("tap GoFishing", "tap PondEnviroment", "tap ToolBox");
 		Assert.Equal("ToolBoxScreen", Screen);
@@ -201,7 +201,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J14_coin_store_shows_prices_asks_unpaid_purchases_and_goes_back_to_the_toolbox()
+	public void Coin_store_shows_prices_asks_unpaid_purchases_and_goes_back_to_the_toolbox()
 	{
 		Do("tap GoFishing", "tap PondEnviroment", "tap ToolBox", "tap CoinShopButton");
 		Assert.Equal("CoinStoreScreen", Screen);
@@ -222,7 +222,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J15_trophies_show_each_fish_count_and_page_the_camera()
+	public void Trophies_show_each_fish_count_and_page_the_camera()
 	{
 		for (int i = 0; i < 25; i++)
 		{
@@ -247,7 +247,7 @@ public class MenuTests : Session
 	}
 
 	[Fact]
-	public void J16_collection_shows_counts_pages_with_dots_and_collects_each_spot()
+	public void Collection_shows_counts_pages_with_dots_and_collects_each_spot()
 	{
 		string[] things = { "PBootCount", "PFingerRingCount", "PTreasureBoxCount", "PNecklaceCount", "LTreasureBoxCount", "LJugCount",
 			"LWineBottleCount", "LPaintingObject", "RPistolObjectCount", "RSodaBottleCount", "RTyreCount", "RTreasureBoxCount",
@@ -280,7 +280,7 @@ public class MenuTests : Session
 		Assert.Equal("MainMenuScreen", Screen);
 	}
 
-	// ---- The rules the jobs rest on
+	// ---- The rules they rest on
 
 	[Fact]
 	public void Screen_manager_swaps_in_one_clone_after_the_exit_and_back_key_waits_for_a_settled_screen()

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A round at the pond, played from the start with the player's commands (J6-J10, J12); then the
+/// A round at the pond, played from the start with the player's commands; then the
 /// rules the round rests on: the catch's values and pick, quests, collections, tension, escape.
 /// </summary>
 public class RoundTests : Session
@@ -64,7 +64,7 @@ public class RoundTests : Session
 	}
 
 	[Fact]
-	public void J6_the_reel_button_raises_the_rod_and_its_release_throws_the_hook_which_lands_and_gets_a_catch_of_the_spot()
+	public void The_reel_button_raises_the_rod_and_its_release_throws_the_hook_which_lands_and_gets_a_catch_of_the_spot()
 	{
 		Do("tap GoFishing", "tap PondEnviroment");
 		Transform rod = Gm._Stick.transform;
@@ -104,7 +104,7 @@ public class RoundTests : Session
 	}
 
 	[Fact]
-	public void J7_after_the_bite_reeling_pulls_the_catch_in_as_tension_rises_letting_go_eases_and_a_long_pull_snaps_the_line()
+	public void After_the_bite_reeling_pulls_the_catch_in_as_tension_rises_letting_go_eases_and_a_long_pull_snaps_the_line()
 	{
 		List<string> seen = Watch();
 		Do("tap GoFishing", "tap PondEnviroment", "tap ReelButton");
@@ -131,7 +131,7 @@ public class RoundTests : Session
 	}
 
 	[Fact]
-	public void J8_a_landed_fish_shows_its_name_and_weights_counts_its_coins_and_Keep_or_the_back_key_raises_its_trophy_Release_not()
+	public void A_landed_fish_shows_its_name_and_weights_counts_its_coins_and_Keep_or_the_back_key_raises_its_trophy_Release_not()
 	{
 		for (int i = 0; i < 5; i++)
 			PlayerPrefs.SetInt("PondQuestIndex" + i, 1);   // no quest in the way
@@ -168,7 +168,7 @@ public class RoundTests : Session
 	static readonly string[] PondCollection = { "PBootCount", "PFingerRingCount", "PTreasureBoxCount", "PNecklaceCount" };
 
 	[Fact]
-	public void J9_a_landed_object_shows_its_name_and_AddToCollection_or_the_back_key_adds_it_to_the_spots_collection()
+	public void A_landed_object_shows_its_name_and_AddToCollection_or_the_back_key_adds_it_to_the_spots_collection()
 	{
 		Do("tap GoFishing", "tap PondEnviroment");
 		string name = LandUntil("GameOverCollectionScreen");
@@ -183,7 +183,7 @@ public class RoundTests : Session
 	}
 
 	[Fact]
-	public void J10_a_quest_target_landed_marks_the_quest_done_shows_QuestCompleteScreen_which_leaves_and_then_the_round_pays()
+	public void A_quest_target_landed_marks_the_quest_done_shows_QuestCompleteScreen_which_leaves_and_then_the_round_pays()
 	{
 		List<string> seen = Watch();
 		Cast();
@@ -198,7 +198,7 @@ public class RoundTests : Session
 	}
 
 	[Fact]
-	public void J12_HangerControler_passes_through_EmptyScreen_to_a_new_round_and_Home_ends_the_round()
+	public void HangerControler_passes_through_EmptyScreen_to_a_new_round_and_Home_ends_the_round()
 	{
 		List<string> seen = Watch();
 		Do("tap GoFishing", "tap PondEnviroment");

@@ -4,7 +4,7 @@ using Xunit;
 public class StartTests : Session
 {
 	[Fact]
-	public void J1_loading_hands_over_to_the_main_menu_with_first_run_gear()
+	public void Loading_hands_over_to_the_main_menu_with_first_run_gear()
 	{
 		Assert.Equal("MainMenuScreen", Screen);
 		Assert.Equal(2, PlayerPrefs.GetInt("BaitObjectState0"));
